@@ -1,0 +1,345 @@
+using System;
+using System.Diagnostics;
+using System.IO.Pipes;
+using System.Windows.Forms;
+using System.Threading.Tasks;
+using System.Runtime.CompilerServices;
+using System.Runtime.Remoting.Messaging;
+using System.Threading;
+using System.IO;
+
+/// <summary>
+/// Helper: Start a named pipe server with callbacks
+/// </summary>
+public sealed partial class PipeServer
+{
+    private MainForm pcControl;
+    private bool pcDone = false;
+    private int miInstance = 1;
+    private string msPipeName = string.Empty;
+    private NamedPipeServerStream pcNamedPipeServerStream;
+
+    private EventHandler pmCEH;
+    private EventHandler pcOEH;
+    private EventHandler pcOCEH;
+
+    private ResponseProvider mcPipeCallbackError;
+    private ResponseProvider mcPipeCallbackOk;
+
+    public PipeServer (MainForm aoControl, int aoInstance)
+    {
+        pcControl = aoControl;
+        miInstance = aoInstance;
+        // The instance number makes the pipe name unique, so several windows can each run their
+        // own server.
+        msPipeName = string.Format("{0}{1}", Timer.Config.TbPipeNamePrefix, miInstance);
+    }
+
+    #region Connected
+
+    /// <summary>
+    /// Lock-free add: the new combined delegate is retried until no other thread has changed the
+    /// field in between.
+    /// </summary>
+    public void AddConnectedListener (EventHandler aoValue)
+    {
+        EventHandler lo_oEvent = pmCEH;
+        EventHandler lo_oTmp;
+        do
+        {
+            lo_oTmp = lo_oEvent;
+            EventHandler lo_oVal = (EventHandler)EventHandler.Combine(lo_oTmp, aoValue);
+            lo_oEvent = Interlocked.CompareExchange<EventHandler>(ref pmCEH, lo_oVal, lo_oTmp);
+
+        } while (lo_oEvent != lo_oTmp);
+    }
+
+    public void RemoveConnectedListener (EventHandler aoValue)
+    {
+        EventHandler lo_oEvent = pmCEH;
+        EventHandler lo_oTmp;
+        do
+        {
+            lo_oTmp = lo_oEvent;
+            EventHandler lo_oVal = (EventHandler)EventHandler.Remove(lo_oTmp, aoValue);
+            lo_oEvent = Interlocked.CompareExchange<EventHandler>(ref pmCEH, lo_oVal, lo_oTmp);
+        } while (lo_oEvent != lo_oTmp);
+    }
+
+    #endregion Connected
+
+    #region Disconnected
+
+    public void AddDisconnectedListener (EventHandler aoValue)
+    {
+        EventHandler lo_oEvent = pcOEH;
+        EventHandler lo_oTmp;
+        do
+        {
+            lo_oTmp = lo_oEvent;
+            EventHandler lo_oVal = (EventHandler)EventHandler.Combine(lo_oTmp, aoValue);
+            lo_oEvent = Interlocked.CompareExchange<EventHandler>(ref pcOEH, lo_oVal, lo_oTmp);
+        } while (lo_oEvent != lo_oTmp);
+    }
+
+    public void RemoveDisconnectedListener (EventHandler aoValue)
+    {
+        EventHandler lo_oEvent = pcOEH;
+        EventHandler lo_oTmp;
+        do
+        {
+            lo_oTmp = lo_oEvent;
+            EventHandler lo_oVal = (EventHandler)EventHandler.Remove(lo_oTmp, aoValue);
+            lo_oEvent = Interlocked.CompareExchange<EventHandler>(ref pcOEH, lo_oVal, lo_oTmp);
+
+        } while (lo_oEvent != lo_oTmp);
+    }
+
+    #endregion Disconnected
+
+    #region Closed
+
+    public void AddClosedListener (EventHandler aoValue)
+    {
+        EventHandler lo_oEvent = pcOCEH;
+        EventHandler lo_oTmp;
+        do
+        {
+            lo_oTmp = lo_oEvent;
+            EventHandler lo_oVal = (EventHandler)EventHandler.Combine(lo_oTmp, aoValue);
+            lo_oEvent = Interlocked.CompareExchange<EventHandler>(ref pcOCEH, lo_oVal, lo_oTmp);
+
+        } while (lo_oEvent != lo_oTmp);
+    }
+
+    public void RemoveClosedListener (EventHandler aoValue)
+    {
+        EventHandler lo_oEvent = pcOCEH;
+        EventHandler lo_oTmp;
+        do
+        {
+            lo_oTmp = lo_oEvent;
+            EventHandler lo_oVal = (EventHandler)EventHandler.Remove(lo_oTmp, aoValue);
+            lo_oEvent = Interlocked.CompareExchange<EventHandler>(ref pcOCEH, lo_oVal, lo_oTmp);
+        } while (lo_oEvent != lo_oTmp);
+    }
+
+    #endregion Closed
+
+    #region PassThrough
+
+    /// <summary>
+    /// Despite the field name, this list holds the request handlers.
+    /// </summary>
+    public void AddRequestHandler (ResponseProvider aoValue)
+    {
+        ResponseProvider lo_oEvent = mcPipeCallbackError;
+        ResponseProvider lo_oTmp;
+        do
+        {
+            lo_oTmp = lo_oEvent;
+            ResponseProvider lo_oVal = (ResponseProvider)Delegate.Combine(lo_oTmp, aoValue);
+            lo_oEvent = Interlocked.CompareExchange<ResponseProvider>(ref mcPipeCallbackError, lo_oVal, lo_oTmp);
+
+        } while (lo_oEvent != lo_oTmp);
+    }
+
+    public void RemoveRequestHandler (ResponseProvider aoValue)
+    {
+        ResponseProvider lo_oEvent = mcPipeCallbackError;
+        ResponseProvider lo_oTmp;
+        do
+        {
+            lo_oTmp = lo_oEvent;
+            ResponseProvider lo_oVal = (ResponseProvider)Delegate.Remove(lo_oTmp, aoValue);
+            lo_oEvent = Interlocked.CompareExchange<ResponseProvider>(ref mcPipeCallbackError, lo_oVal, lo_oTmp);
+
+        } while (lo_oEvent != lo_oTmp);
+    }
+
+    public void AddResponseHandler (ResponseProvider aoValue)
+    {
+        ResponseProvider lo_oEvent = mcPipeCallbackOk;
+        ResponseProvider lo_oTmp;
+        do
+        {
+            lo_oTmp = lo_oEvent;
+            ResponseProvider lo_oVal = (ResponseProvider)Delegate.Combine(lo_oTmp, aoValue);
+            lo_oEvent = Interlocked.CompareExchange<ResponseProvider>(ref mcPipeCallbackOk, lo_oVal, lo_oTmp);
+
+        } while (lo_oEvent != lo_oTmp);
+    }
+
+    public void RemoveResponseHandler (ResponseProvider aoValue)
+    {
+        ResponseProvider lo_oEvent = mcPipeCallbackOk;
+        ResponseProvider lo_oTmp;
+        do
+        {
+            lo_oTmp = lo_oEvent;
+            ResponseProvider lo_oVal = (ResponseProvider)Delegate.Remove(lo_oTmp, aoValue);
+            lo_oEvent = Interlocked.CompareExchange<ResponseProvider>(ref mcPipeCallbackOk, lo_oVal, lo_oTmp);
+
+        } while (lo_oEvent != lo_oTmp);
+    }
+
+    #endregion PassThrough
+
+    /// <summary>
+    /// Determines whether the pipe server is running.
+    /// </summary>
+    public bool IsRunning()
+    {
+        // True from the moment Listen creates the stream until its cleanup finishes, not only
+        // while a client is connected.
+        return pcNamedPipeServerStream != null;
+    }
+
+    /// <summary>
+    /// Start the listener on a background task
+    /// </summary>
+    public void Start()
+    {
+        // Start does not check IsRunning, so calling it twice starts two listeners on the same
+        // name.
+        pcDone = false;
+        Task.Factory.StartNew(new Action(Listen));
+    }
+
+    /// <summary>
+    /// Stop the named pipe server
+    /// </summary>
+    public void Stop()
+    {
+        // The flag alone cannot end a blocking WaitForConnection; the dummy client below unblocks
+        // it so the loop can see pcDone.
+        pcDone = true;
+        // Connect to ourselves to wake up the server thread
+        if (pcNamedPipeServerStream != null)
+        {
+            try
+            {
+                using (NamedPipeClientStream pipeClient = new NamedPipeClientStream(msPipeName))
+                {
+                    // Failures are ignored, because the server may already be gone.
+                    pipeClient.Connect(100);
+                }
+            }
+            catch { }
+        }
+    }
+
+    /// <summary>
+    /// Alias for Stop
+    /// </summary>
+    public void Shutdown()
+    {
+        Stop();
+    }
+
+    /// <summary>
+    /// Listener thread processing pipe connections
+    /// </summary>
+    private void Listen()
+    {
+        try
+        {
+            // Message mode with the maximum instance count lets new servers with this name be
+            // created while this one runs.
+            NamedPipeServerStream pipeServer = pcNamedPipeServerStream = new NamedPipeServerStream(msPipeName, PipeDirection.InOut, NamedPipeServerStream.MaxAllowedServerInstances, PipeTransmissionMode.Message);
+            using (pipeServer)
+            using (StreamReader sr = new StreamReader(pipeServer))
+            {
+                // Save the writer so requests can send their replies
+                PipeContext loContext = new PipeContext();
+                loContext.server = this;
+                loContext.writer = new StreamWriter(pipeServer);
+                using (loContext.writer)
+                {
+                    while (!pcDone)
+                    {
+                        try
+                        {
+                            if (!pipeServer.IsConnected)
+                            {
+                                // Blocks the background thread until a client connects; Stop wakes
+                                // it with a throw-away connection.
+                                pipeServer.WaitForConnection();
+                            }
+                        }
+                        catch (System.IO.IOException)
+                        {
+                            // A broken connection is reset so the next iteration can wait for a
+                            // new client.
+                            pipeServer.Disconnect();
+                            continue;
+                        }
+
+                        if (pcDone)
+                            break;
+
+                        try
+                        {
+                            PipeRequest loRequest = new PipeRequest();
+                            loRequest.context = loContext;
+                            // Returns null when the client closes, and that is skipped like an
+                            // empty line.
+                            loRequest.line = sr.ReadLine();
+
+                            if (string.IsNullOrEmpty(loRequest.line))
+                            {
+                                continue;
+                            }
+
+                            // Invoke blocks until the command has run on the UI thread, so
+                            // requests are handled one at a time in arrival order.
+                            pcControl.Invoke(new MethodInvoker(loRequest.Process));
+                        }
+                        catch (System.IO.IOException)
+                        {
+                            pipeServer.Disconnect();
+                        }
+                        catch (Exception) { }
+                    }
+                }
+            }
+
+            // Cleared here so IsRunning reports false only after the pipe is really closed.
+            if (pcNamedPipeServerStream != null)
+            {
+                if (pcNamedPipeServerStream.IsConnected)
+                {
+                    pcNamedPipeServerStream.Disconnect();
+                }
+
+                pcNamedPipeServerStream.Close();
+                pcNamedPipeServerStream.Dispose();
+                pcNamedPipeServerStream = null;
+            }
+        }
+        catch
+        {
+        }
+    }
+
+    /// <summary>
+    /// Shared state of one listener: the writer and the owning server
+    /// </summary>
+    private sealed class PipeContext
+    {
+        public StreamWriter writer;
+        public PipeServer server;
+    }
+
+    /// <summary>
+    /// One received line together with the listener state
+    /// </summary>
+    private sealed partial class PipeRequest
+    {
+        public string line;
+        public PipeContext context;
+    }
+
+    public delegate string ResponseProvider();
+
+}

@@ -1,0 +1,31 @@
+/// <summary>
+/// Structure holding a time value and its text
+/// </summary>
+public sealed class ResultEntry
+{
+    #region fields
+
+    /// <summary>
+    /// Holds whatever Value type the timer mode passed in: Int64 or TimeSpan.
+    /// </summary>
+    public object Value = 0;
+    public string Label = string.Empty;
+
+    #endregion fields
+
+    public ResultEntry(object aoTime, string asTimer)
+    {
+        Value = aoTime;
+        Label = asTimer;
+    }
+
+    #region methods
+
+    public override string ToString()
+    {
+        // Returns only the label; JoinEntries and list displays rely on this.
+        return Label;
+    }
+
+    #endregion methods
+}

@@ -1,0 +1,126 @@
+using System;
+using System.Diagnostics;
+using Timer;
+
+public sealed class StopwatchTimerControl : ComponentBase
+{
+    public delegate void ElapsedHandler(object sender, ElapsedEventArgs3 e);
+
+    private Stopwatch sw;
+
+    private WaitRegistration mt;
+
+    private ElapsedHandler Callback;
+
+    public StopwatchTimerControl()
+    {
+        SetState(TimeSpan.Zero);
+        sw = new Stopwatch();
+        mt = new WaitRegistration();
+        mt.SetPeriod(Config.NbIntervalTimer);
+        mt.SetDueTime(1);
+        mt.AddCompletedHandler(CallCallback);
+    }
+
+    /// <summary>
+    /// A lock-free add. The compare-and-swap retries until no other thread has replaced Callback
+    /// between the read and the write.
+    /// </summary>
+    public void AddElapsed(ElapsedHandler cb)
+    {
+        ElapsedHandler curcb = Callback, assumedcb;
+        do
+        {
+            assumedcb = curcb;
+            ElapsedHandler newcb = (ElapsedHandler)Delegate.Combine(assumedcb, cb);
+            curcb = System.Threading.Interlocked.CompareExchange(ref Callback, newcb, assumedcb);
+        }
+        while (curcb != assumedcb);
+    }
+
+    public void RemoveElapsed(ElapsedHandler cb)
+    {
+        ElapsedHandler curcb = Callback, assumedcb;
+        do
+        {
+            assumedcb = curcb;
+            ElapsedHandler newcb = (ElapsedHandler)Delegate.Remove(assumedcb, cb);
+            curcb = System.Threading.Interlocked.CompareExchange(ref Callback, newcb, assumedcb);
+        }
+        while (curcb != assumedcb);
+    }
+
+    private void CallCallback(object sender, EventArgs e)
+    {
+        CallCallback();
+    }
+
+    /// <summary>
+    /// Copying Callback into a local before invoking avoids a null call if another thread removes
+    /// the last handler after the check.
+    /// </summary>
+    private void CallCallback()
+    {
+        if (Callback != null)
+        {
+            var cb = Callback;
+            var args = new ElapsedEventArgs3();
+            args.SetElapsed(sw.Elapsed);
+            cb(null, args);
+        }
+    }
+
+    public TimeSpan GetElapsed()
+    {
+        return sw.Elapsed;
+    }
+
+    public override void ExecuteWithFlag(bool condition = false)
+    {
+        // The state is captured before the stopwatch starts, so it holds the elapsed time as it
+        // was before this run.
+        ExecuteWith((object)null);
+        sw.Start();
+        mt.Register();
+        // An immediate callback lets subscribers see the current time without waiting for the
+        // first period.
+        CallCallback();
+    }
+
+    public override void Execute()
+    {
+        sw.Stop();
+        mt.Unregister();
+        CallCallback();
+    }
+
+    public override void Pause()
+    {
+        sw.Start();
+        mt.Register();
+        CallCallback();
+    }
+
+    public override void Continue()
+    {
+        sw.Stop();
+        // Reset zeroes the elapsed time; Stop alone would keep the accumulated value.
+        sw.Reset();
+        mt.Unregister();
+        SetActive(false);
+        SetState(TimeSpan.FromMilliseconds(0));
+    }
+
+    public override void Dispose()
+    {
+        mt.Unregister();
+        mt.RemoveCompletedHandler(CallCallback);
+        mt.Dispose();
+        sw.Reset();
+    }
+
+    public override void ExecuteWith(object NonTimerSource = null)
+    {
+        SetState(NonTimerSource ?? sw.Elapsed);
+    }
+}
