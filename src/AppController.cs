@@ -468,5 +468,24 @@ public sealed partial class AppController
     {
         public Hotkey PressedKey;
         public AppController Controller;
+
+        /// <summary>
+        /// Runs on the UI thread: the pressed hotkey starts/pauses, takes a round or resets.
+        /// </summary>
+        public void Handle()
+        {
+            if (this.PressedKey.Equals(Timer.Config.HkAction))
+            {
+                this.Controller.OnStartPauseButtonClick(null, null);
+            }
+            else if (this.PressedKey.Equals(Timer.Config.HkRound))
+            {
+                this.Controller.OnRoundButtonClick(null, null);
+            }
+            else if (this.PressedKey.Equals(Timer.Config.HkReset))
+            {
+                this.Controller.OnResetButtonClick(null, null);
+            }
+        }
     }
 }

@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
-using Timer = System.Timers.Timer;
 
 /// <summary>
 /// Polls key state on a timer instead of registering system hotkeys, and queues handler calls to
@@ -29,7 +28,7 @@ public sealed class HotkeyMonitor : IDisposable
 
 	public HotkeyMonitor()
 	{
-		this._KeysPressedTimer = new Timer() { Interval = 30 };
+		this._KeysPressedTimer = new System.Timers.Timer() { Interval = 30 };
 		this._KeysPressedTimer.Elapsed += _OnTimeElapsed;
 
 		// Dedicated thread that runs event delegates.
@@ -61,7 +60,7 @@ public sealed class HotkeyMonitor : IDisposable
 
 	#region Private Members
 
-	private Timer _KeysPressedTimer;
+	private System.Timers.Timer _KeysPressedTimer;
 
 	private List<Hotkey> _Hotkeys = new List<Hotkey>();
 

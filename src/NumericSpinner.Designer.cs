@@ -11,7 +11,7 @@ public sealed class NumericSpinner : Panel
     private bool _bottomMouseIsPressed;
     private bool _topIsHovered;
     private bool _bottomIsHovered;
-    private Timer _timer;
+    private System.Windows.Forms.Timer _timer;
     private bool _mouseIsPressed;
     private decimal _value;
     private int _decimals;
@@ -40,7 +40,7 @@ public sealed class NumericSpinner : Panel
         this.MouseMove += StopwatchUpDownControl_MouseMove;
         this.MouseLeave += StopwatchUpDownControl_MouseLeave;
         this.Leave += StopwatchUpDownControl_Leave;
-        _timer = new Timer() { Interval = 250 };
+        _timer = new System.Windows.Forms.Timer() { Interval = 250 };
         _timer.Tick += Timer_Tick;
 
         // Init to defaults.

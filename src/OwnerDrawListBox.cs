@@ -121,5 +121,23 @@ public sealed partial class OwnerDrawListBox : ListBox
     {
         [System.Runtime.InteropServices.DllImport("gdi32.dll", EntryPoint = "BitBlt", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
         private static extern bool BitBlt(IntPtr hdcDest, int nXDest, int nYDest, int nWidth, int nHeight, IntPtr hdcSrc, int nXSrc, int nYSrc, uint dwRop);
+
+        /// <summary>
+        /// Copies the source graphics, from sourceLocation, onto bounds of the target (SRCCOPY).
+        /// </summary>
+        public static bool BitBlt(Graphics target, Rectangle bounds, Graphics source, Point sourceLocation)
+        {
+            IntPtr hdcDest = target.GetHdc();
+            IntPtr hdcSrc = source.GetHdc();
+            try
+            {
+                return BitBlt(hdcDest, bounds.X, bounds.Y, bounds.Width, bounds.Height, hdcSrc, sourceLocation.X, sourceLocation.Y, 0x00CC0020);
+            }
+            finally
+            {
+                source.ReleaseHdc(hdcSrc);
+                target.ReleaseHdc(hdcDest);
+            }
+        }
     }
 }

@@ -51,7 +51,7 @@ public sealed partial class OwnerDrawListBox2 : ListBox
             // is inside the entry list; otherwise the row is drawn blank.
             if (e.Index >= 0 && e.Index <= TimingCalculator.GetInstance().GetEntries().Count - 1)
             {
-                splitText = StringResources.DecodeString(633375726) + TimingCalculator.GetInstance().GetEntries()[e.Index]?.DisplayText;
+                splitText = StringResources.DecodeString(633375726) + TimingCalculator.GetInstance().GetEntries()[e.Index]?.Label;
             }
 
             if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
@@ -89,6 +89,24 @@ public sealed partial class OwnerDrawListBox2 : ListBox
     {
         [System.Runtime.InteropServices.DllImport("gdi32.dll", EntryPoint = "BitBlt", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
         private static extern bool BitBlt(IntPtr hdc, int nXDest, int nYDest, int nWidth, int nHeight, IntPtr hdcSrc, int nXSrc, int nYsrc, uint dwRop);
+
+        /// <summary>
+        /// Copies the source graphics, from sourceLocation, onto bounds of the target (SRCCOPY).
+        /// </summary>
+        public static bool BitBlt(Graphics target, Rectangle bounds, Graphics source, Point sourceLocation)
+        {
+            IntPtr hdc = target.GetHdc();
+            IntPtr hdcSrc = source.GetHdc();
+            try
+            {
+                return BitBlt(hdc, bounds.X, bounds.Y, bounds.Width, bounds.Height, hdcSrc, sourceLocation.X, sourceLocation.Y, 0x00CC0020);
+            }
+            finally
+            {
+                source.ReleaseHdc(hdcSrc);
+                target.ReleaseHdc(hdc);
+            }
+        }
     }
 
     private Brush blueBrush;

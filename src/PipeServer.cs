@@ -244,9 +244,10 @@ public sealed partial class PipeServer
     {
         try
         {
-            // Message mode with the maximum instance count lets new servers with this name be
-            // created while this one runs.
-            NamedPipeServerStream pipeServer = pcNamedPipeServerStream = new NamedPipeServerStream(msPipeName, PipeDirection.InOut, NamedPipeServerStream.MaxAllowedServerInstances, PipeTransmissionMode.Message);
+            // The maximum instance count lets new servers with this name be created while this
+            // one runs. Commands are read as text lines, so byte mode serves (Mono has no message
+            // mode).
+            NamedPipeServerStream pipeServer = pcNamedPipeServerStream = new NamedPipeServerStream(msPipeName, PipeDirection.InOut, NamedPipeServerStream.MaxAllowedServerInstances, PipeTransmissionMode.Byte);
             using (pipeServer)
             using (StreamReader sr = new StreamReader(pipeServer))
             {
@@ -282,11 +283,17 @@ public sealed partial class PipeServer
                         {
                             PipeRequest loRequest = new PipeRequest();
                             loRequest.context = loContext;
-                            // Returns null when the client closes, and that is skipped like an
-                            // empty line.
+                            // Returns null when the client closes; the pipe is then disconnected, so
+                            // the next pass waits for the next client. Empty lines are skipped.
                             loRequest.line = sr.ReadLine();
 
-                            if (string.IsNullOrEmpty(loRequest.line))
+                            if (loRequest.line == null)
+                            {
+                                pipeServer.Disconnect();
+                                continue;
+                            }
+
+                            if (loRequest.line.Length == 0)
                             {
                                 continue;
                             }
@@ -338,6 +345,43 @@ public sealed partial class PipeServer
     {
         public string line;
         public PipeContext context;
+
+        /// <summary>
+        /// Runs one command: toggle, round and reset raise the listeners AppController maps to
+        /// start/pause, round and reset; time and state send the handlers' answer back as a line.
+        /// Other lines do nothing.
+        /// </summary>
+        public void Process()
+        {
+            PipeServer loServer = context.server;
+            switch (line.Trim().ToLowerInvariant())
+            {
+                case "toggle":
+                    loServer.pmCEH?.Invoke(loServer, EventArgs.Empty);
+                    break;
+                case "round":
+                    loServer.pcOEH?.Invoke(loServer, EventArgs.Empty);
+                    break;
+                case "reset":
+                    loServer.pcOCEH?.Invoke(loServer, EventArgs.Empty);
+                    break;
+                case "time":
+                    Answer(loServer.mcPipeCallbackError);
+                    break;
+                case "state":
+                    Answer(loServer.mcPipeCallbackOk);
+                    break;
+            }
+        }
+
+        private void Answer(ResponseProvider aoProvider)
+        {
+            if (aoProvider == null)
+                return;
+
+            context.writer.WriteLine(aoProvider());
+            context.writer.Flush();
+        }
     }
 
     public delegate string ResponseProvider();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -39,7 +40,7 @@ public static class UpdateChecker
 						new MediaTypeWithQualityHeaderValue("application/json"));
 
 					using (var request = new HttpRequestMessage(
-						HttpMethod.Post, "https://S3tup.Calbedor.IR") {
+						HttpMethod.Post, Timer.Properties.Settings.Default.UpdateUrl) {
 						Content = new FormUrlEncodedContent(requestContent)
 						}) {
 						using (var response = await hc.SendAsync(request)) {
@@ -63,6 +64,34 @@ public static class UpdateChecker
 			}
 		} catch {}
 		return null;
+	}
+}
+
+/// <summary>
+/// Starts the program and logs its errors.
+/// </summary>
+public static class Program
+{
+	[STAThread]
+	public static void Main()
+	{
+		AssemblyResolver.RegisterResolver(true);
+		Application.EnableVisualStyles();
+		Application.SetCompatibleTextRenderingDefault(false);
+		// Runs the message loop until the main window closes.
+		new AppController(new MainForm());
+	}
+
+	/// <summary>
+	/// Appends the exception with its time to the log beside the settings file; a log that cannot
+	/// be written is skipped, so logging never raises a second error.
+	/// </summary>
+	public static void LogException(Exception e)
+	{
+		try {
+			string log = Path.Combine(Path.GetDirectoryName(SettingsPersistence.SettingsPath), "error.log");
+			File.AppendAllText(log, DateTime.Now.ToString("o") + " " + e + Environment.NewLine);
+		} catch {}
 	}
 }
 

@@ -105,4 +105,19 @@ internal sealed class Resources2
     {
         return GetResourceManager().GetString("Backup2", resourceCulture);
     }
+
+    internal static string GetString4()
+    {
+        return GetResourceManager().GetString("strStart", resourceCulture);
+    }
+
+    internal static string GetString5()
+    {
+        return GetResourceManager().GetString("strRound", resourceCulture);
+    }
+
+    internal static string GetString6()
+    {
+        return GetResourceManager().GetString("strReset", resourceCulture);
+    }
 }

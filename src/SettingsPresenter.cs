@@ -55,7 +55,7 @@ public sealed class SettingsPresenter
 	private void _OnSetActionHotkey(object _Sender, EventArgs _Args)
 	{
 		// A cancelled dialog returns null, so cancelling also clears the existing hotkey.
-		this._Form._HkAction = this._SetHotkey(Resources.strStart);
+		this._Form._HkAction = this._SetHotkey(Resources2.GetString4());
 	}
 
 	private void _OnClearActionHotkey(object _Sender, EventArgs _Args)
@@ -65,7 +65,7 @@ public sealed class SettingsPresenter
 
 	private void _OnSetRoundHotkey(object _Sender, EventArgs _Args)
 	{
-		this._Form._HkRound = this._SetHotkey(Resources.strRound);
+		this._Form._HkRound = this._SetHotkey(Resources2.GetString5());
 	}
 
 	private void _OnClearRoundHotkey(object _Sender, EventArgs _Args)
@@ -75,7 +75,7 @@ public sealed class SettingsPresenter
 
 	private void _OnSetResetHotkey(object _Sender, EventArgs _Args)
 	{
-		this._Form._HkReset = this._SetHotkey(Resources.strReset);
+		this._Form._HkReset = this._SetHotkey(Resources2.GetString6());
 	}
 
 	private void _OnClearResetHotkey(object _Sender, EventArgs _Args)

@@ -54,8 +54,9 @@ public sealed class TimingCalculator
             { "CurMinTotalMS2", 0 },
             { "CurMinRaw2", 0 },
         };
-        // Warms up the evaluator once at startup; an empty expression uses none of the variables.
-        pcExpressionEvaluator.Evaluate("");
+        // Warms up the evaluator once at startup with a constant that uses none of the variables;
+        // an empty expression would throw here.
+        pcExpressionEvaluator.Evaluate("0");
     }
 
     #region methods

@@ -3,6 +3,7 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
@@ -51,6 +52,35 @@ public static partial class UiHelpers
         // pool rather than the UI thread. If the lookup task faults, t.Result rethrows inside the
         // continuation as an AggregateException.
         Task.Run(() => GetLatestAppInfo()).ContinueWith(t => UpdateFormOnResult(form, t.Result));
+    }
+
+    public static VersionInfo GetLatestAppInfo()
+    {
+        return UpdateChecker.FetchLatestVersionAsync(Application.ProductName).Result;
+    }
+
+    /// <summary>
+    /// When info names a version above the running one, written as UpdateChecker sends it
+    /// (Major.MinorBuildRevision), asks on the form's thread whether to open its Url.
+    /// </summary>
+    public static void UpdateFormOnResult(MainForm form, VersionInfo info)
+    {
+        Version current = Assembly.GetExecutingAssembly().GetName().Version;
+        decimal running = decimal.Parse(current.Major + "." + current.Minor + current.Build + current.Revision, CultureInfo.InvariantCulture);
+        if (info == null || info.version <= running)
+        {
+            return;
+        }
+
+        form.Invoke(new MethodInvoker(() =>
+        {
+            string text = "Version " + info.version.ToString(CultureInfo.InvariantCulture) + " is available:\n\n"
+                + string.Join("\n", info.Logs ?? new List<string>()) + "\n\nOpen its download page?";
+            if (MessageBox.Show(form, text, "Update", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
+            {
+                System.Diagnostics.Process.Start(info.Url);
+            }
+        }));
     }
 
     public static bool IsMicroTimerAvailable()
@@ -124,14 +154,14 @@ public static partial class UiHelpers
     }
 
     /// <summary>
-    /// Each public property named "TFoo" is filled from Config's public static field "Foo". If that
+    /// Each public property named "_Foo" is filled from Config's public static field "Foo". If that
     /// field does not exist, GetField returns null and the call throws.
     /// </summary>
     public static void ApplyConfigProperties(object objectForm) 
     {
         foreach(PropertyInfo prop in objectForm.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public))
         {
-            if(prop.Name.StartsWith("T"))
+            if(prop.Name.StartsWith("_"))
             {
                 // Properties marked JsonIgnore are left untouched.
                 if (!prop.CustomAttributes.Any(_ => _.AttributeType == typeof(JsonIgnoreAttribute)))
@@ -143,7 +173,7 @@ public static partial class UiHelpers
     }
 
     /// <summary>
-    /// This is the reverse of ApplyConfigProperties. Config fields with no matching "T" property on
+    /// This is the reverse of ApplyConfigProperties. Config fields with no matching "_" property on
     /// the form are skipped instead of throwing.
     /// </summary>
     public static void SaveConfigProperties(object objectForm)
@@ -152,7 +182,7 @@ public static partial class UiHelpers
         {
             if (!prop.CustomAttributes.Any(_ => _.AttributeType == typeof(JsonIgnoreAttribute)))
             {
-                var formProp = objectForm.GetType().GetProperty("T" + prop.Name);
+                var formProp = objectForm.GetType().GetProperty("_" + prop.Name);
                 if (formProp != null)
                     prop.SetValue(null, formProp.GetValue(objectForm));
             }
@@ -275,5 +305,21 @@ public static partial class UiHelpers
     public static class FieldCache
     {
         private static Dictionary<Type, List<FieldInfo>> _fields = new Dictionary<Type, List<FieldInfo>>();
+
+        public static void Clear(object owner)
+        {
+            _fields.Remove(owner.GetType());
+        }
+    }
+
+    public static class NativeMethods
+    {
+        /// <summary>
+        /// Bits 16 to 31 of the value, e.g. which extra mouse button a message names.
+        /// </summary>
+        public static ushort HighWord(IntPtr value)
+        {
+            return (ushort)((value.ToInt64() >> 16) & 0xFFFF);
+        }
     }
 }

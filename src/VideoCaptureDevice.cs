@@ -69,6 +69,16 @@ public interface IZoomable
     }
 }
 
+/// <summary>
+/// The COM filter graph that plays a sound; created through COM from its class id and used
+/// through IBrowserControl, IWindowLevel and IZoomable.
+/// </summary>
+[ComImport]
+[Guid("56A868B1-0AD4-11CE-B03A-0020AF0BA770")]
+public interface ComFilter : IBrowserControl
+{
+}
+
 public enum PlaybackState
 {
     /// <summary>

@@ -163,3 +163,17 @@ public sealed class VolumeController
 
     public void Reset() => Clear();
 }
+
+/// <summary>
+/// One sound's player together with the interfaces VolumeController uses on it.
+/// </summary>
+public sealed class TimerServices
+{
+    public ComFilter Engine;
+    /// <summary>
+    /// A field, not a property, because SetAllVolumes passes it by ref.
+    /// </summary>
+    public IWindowLevel Logger;
+    public IBrowserControl Settings;
+    public IZoomable Hotkeys;
+}

@@ -183,5 +183,10 @@ public sealed partial class WaitRegistration : IDisposable
     private sealed partial class TaskCompletionState
     {
         public TaskCompletionSource<object> completion;
+
+        public void Complete(uint uTimerID, uint uMsg, ref uint dwUser, uint dw1, uint dw2)
+        {
+            completion.TrySetResult(null);
+        }
     }
 }

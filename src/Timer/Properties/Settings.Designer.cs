@@ -12,5 +12,15 @@ namespace Timer.Properties
                 return defaultInstance;
             }
         }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://S3tup.Calbedor.IR")]
+        public string UpdateUrl
+        {
+            get
+            {
+                return ((string)(this["UpdateUrl"]));
+            }
+        }
     }
 }

@@ -1,0 +1,166 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Timer;
+using Timer.Views;
+using Xunit;
+
+public class SettingsTests
+{
+    private static Hotkey CtrlShiftF5()
+    {
+        return new Hotkey
+        {
+            Name = "Start",
+            Keys = new List<HotkeyKey> { new HotkeyKey { Key = Keys.Control }, new HotkeyKey { Key = Keys.Shift }, new HotkeyKey { Key = Keys.F5 } }
+        };
+    }
+
+    [Fact]
+    public void DialogShowsConfigAndSaveWritesItsEditsBack()
+    {
+        using (new ConfigScope())
+        {
+            Config.TbPipeNamePrefix = "watch";
+            Config.RadUseTimer = false;
+            Config.RadUseSecondsTimer = true;
+            Config.DDValignTimer = "Top";
+            Config.HkAction = CtrlShiftF5();
+            Config.TbLowResTimerString = "CurMinSec";
+            Config.CkUseTimerSub = false;
+            string shownPrefix = null, shownFormat = null, shownHotkey = null;
+            bool shownSecondsTimer = false;
+            SettingsForm form = null;
+
+            UiThread.Run(() =>
+            {
+                form = new SettingsForm(false);
+                form.Shown += (s, e) => form.BeginInvoke(new MethodInvoker(() =>
+                {
+                    shownPrefix = form._TbPipeNamePrefix;
+                    shownSecondsTimer = form._RadUseSecondsTimer;
+                    shownFormat = form.Controls.Find("TbRoundTimeString", true)[0].Text;
+                    shownHotkey = form.Controls.Find("TbHotkeyAction", true)[0].Text;
+                    form._TbPipeNamePrefix = "edited";
+                    form._NbIntervalTimer = 44;
+                    form._RadUseTimer = true;
+                    form.Controls.Find("TbRoundTimeString", true)[0].Text = "CurMinMS";
+                    typeof(SettingsForm).GetMethod("BtSave_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(form, new object[] { form, EventArgs.Empty });
+                }));
+                new SettingsPresenter(form);
+            });
+
+            Assert.Equal("watch", shownPrefix);
+            Assert.True(shownSecondsTimer);
+            Assert.Equal("CurMinSec", shownFormat);
+            Assert.Equal("Control + Shift + F5", shownHotkey);
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+            Assert.Equal("edited", Config.TbPipeNamePrefix);
+            Assert.Equal(44, Config.NbIntervalTimer);
+            Assert.True(Config.RadUseTimer);
+            Assert.False(Config.RadUseSecondsTimer);
+            // The shared box edits the format of the timer chosen when the text changed.
+            Assert.Equal("CurMinMS", Config.TbRoundTimeString);
+            Assert.Equal("CurMinSec", Config.TbLowResTimerString);
+            Assert.Equal(CtrlShiftF5(), Config.HkAction);
+        }
+    }
+
+    [Fact]
+    public void SavedSettingsLoadBackAndAFileOfOtherFieldsIsIgnored()
+    {
+        using (new ConfigScope())
+        {
+            Config.TbPipeNamePrefix = "saved";
+            Config.TrackSoundsVolume = 70;
+            Config.HkRound = CtrlShiftF5();
+            Config.UICFullscreen = true;
+            Assert.True(SettingsPersistence.SaveSettings());
+
+            Config.TbPipeNamePrefix = "changed";
+            Config.TrackSoundsVolume = 10;
+            Config.HkRound = null;
+            Config.UICFullscreen = false;
+            Assert.True(SettingsPersistence.LoadSettings());
+            Assert.Equal("saved", Config.TbPipeNamePrefix);
+            Assert.Equal(70, Config.TrackSoundsVolume);
+            Assert.Equal(CtrlShiftF5(), Config.HkRound);
+            // Window layout stays out of the file.
+            Assert.False(Config.UICFullscreen);
+
+            // One field more than Config has: nothing is applied.
+            string json = File.ReadAllText(SettingsPersistence.SettingsPath);
+            File.WriteAllText(SettingsPersistence.SettingsPath, json.Replace("\"TbPipeNamePrefix\": \"saved\",", "\"TbPipeNamePrefix\": \"other\", \"Extra\": 1,"));
+            Assert.False(SettingsPersistence.LoadSettings());
+            Assert.Equal("saved", Config.TbPipeNamePrefix);
+
+            File.Delete(SettingsPersistence.SettingsPath);
+            Assert.False(SettingsPersistence.LoadSettings());
+        }
+    }
+
+    /// <summary>
+    /// "Set to default" puts these in the box; each evaluates with its mode's variables to the
+    /// round number and the time (n(y)), the ...2 forms with the round's own time after it.
+    /// </summary>
+    [Theory]
+    [InlineData("15ms", false, "3(1:02:03.456)")]
+    [InlineData("15ms", true, "3(1:02:03.456) +0:00:07.008")]
+    [InlineData("seconds", false, "3(1:02:03)")]
+    [InlineData("seconds", true, "3(1:02:03) +0:00:07")]
+    [InlineData("micro", false, "3(1:02:03.456789)")]
+    [InlineData("micro", true, "3(1:02:03.456789) +0:00:07.008009")]
+    public void DefaultRoundFormatsEvaluateInTheirMode(string mode, bool sub, string expected)
+    {
+        using (new ConfigScope())
+        {
+            Config.RadUseTimer = mode == "15ms";
+            Config.RadUseSecondsTimer = mode == "seconds";
+            Config.RadUseMicroTimer = mode == "micro";
+            Config.CkUseTimerSub = sub;
+            Config.TbRoundTimeString = Res.CfgTimerTextDefault;
+            Config.TbRoundTime2String = Res.CfgTimerText2Default;
+            Config.TbLowResTimerString = Res.CfgLowResTimerTextDefault;
+            Config.TbLowResTimer2String = Res.CfgLowResTimerText2Default;
+            Config.TbHighResTimerString = Res.CfgHighResTimerTextDefault;
+            Config.TbHighResTimer2String = Res.CfgHighResTimerText2Default;
+
+            object time, elapsed;
+            if (mode == "micro")
+            {
+                time = 3723456789L;
+                elapsed = 7008009L;
+            }
+            else
+            {
+                time = new TimeSpan(0, 1, 2, 3, 456);
+                elapsed = new TimeSpan(0, 0, 0, 7, 8);
+            }
+            int run = 3;
+
+            Assert.Equal(expected, TimingCalculator.GetInstance().EvaluateTimings(ref time, ref elapsed, ref run));
+        }
+    }
+
+    [Fact]
+    public void HotkeyFilterBuildsTheKeysOfTheMessages()
+    {
+        HotkeyMessageFilter filter = new HotkeyMessageFilter();
+        Hotkey built = null;
+        filter.AddHandler(hotkey => built = hotkey);
+
+        Message controlDown = Message.Create(IntPtr.Zero, 0x100, (IntPtr)Keys.LControlKey, IntPtr.Zero);
+        Message f9Down = Message.Create(IntPtr.Zero, 0x100, (IntPtr)Keys.F9, IntPtr.Zero);
+        Assert.False(filter.PreFilterMessage(ref controlDown));
+        Assert.False(filter.PreFilterMessage(ref f9Down));
+        Assert.Equal("Control + F9", UiHelpers.FormatHotkey(built));
+
+        // The second extra mouse button is named in the high word.
+        Message xButton = Message.Create(IntPtr.Zero, 0x20B, (IntPtr)(2 << 16), IntPtr.Zero);
+        filter.PreFilterMessage(ref xButton);
+        Assert.Equal("Control + F9 + XButton2", UiHelpers.FormatHotkey(built));
+    }
+}

@@ -1,0 +1,71 @@
+using System;
+using System.Threading;
+using Xunit;
+
+public class TimerTests
+{
+    /// <summary>
+    /// Each timer kind used as AppController uses it: ExecuteWithFlag starts, Execute pauses,
+    /// Pause resumes and Continue resets.
+    /// </summary>
+    [Theory]
+    [InlineData("15ms")]
+    [InlineData("seconds")]
+    [InlineData("micro")]
+    public void CountsPausesResumesAndResets(string kind)
+    {
+        int ticks = 0;
+        ComponentBase timer;
+        Func<double> elapsedMs;
+        if (kind == "15ms")
+        {
+            var stopwatch = new StopwatchTimerControl();
+            stopwatch.AddElapsed((s, e) => Interlocked.Increment(ref ticks));
+            timer = stopwatch;
+            elapsedMs = () => stopwatch.GetElapsed().TotalMilliseconds;
+        }
+        else if (kind == "seconds")
+        {
+            var seconds = new ElapsedTimer();
+            seconds.AddElapsed((s, e) => Interlocked.Increment(ref ticks));
+            timer = seconds;
+            elapsedMs = () => seconds.GetElapsed().TotalMilliseconds;
+        }
+        else
+        {
+            var micro = new MicroTimerControl();
+            micro.SetInterval((s, e) => Interlocked.Increment(ref ticks));
+            timer = micro;
+            elapsedMs = () => micro.GetTicks() / 1000.0;
+        }
+
+        try
+        {
+            timer.ExecuteWithFlag(false);
+            Thread.Sleep(400);
+            double running = elapsedMs();
+            Assert.InRange(running, 300, 2000);
+            // Beyond the one tick each start raises at once, the native or thread ticks arrive.
+            Assert.True(ticks >= 3, "ticks: " + ticks);
+
+            timer.Execute();
+            double paused = elapsedMs();
+            int pausedTicks = ticks;
+            Thread.Sleep(200);
+            Assert.Equal(paused, elapsedMs());
+            Assert.InRange(ticks, pausedTicks, pausedTicks + 1);
+
+            timer.Pause();
+            Thread.Sleep(200);
+            Assert.True(elapsedMs() > paused + 100);
+
+            timer.Continue();
+            Thread.Sleep(50);
+            Assert.Equal(0, elapsedMs());
+        }
+        finally
+        {
+            timer.Dispose();
+        }
+    }
+}

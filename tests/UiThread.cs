@@ -1,0 +1,68 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using Xunit;
+
+// Mono's WinForms is not safe across threads: the test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Runs a test body on its own STA thread, where it may create windows and run their message
+/// loop, and rethrows what it threw.
+/// </summary>
+public static class UiThread
+{
+    public static void Run(Action body)
+    {
+        Exception failure = null;
+        Thread thread = new Thread(() =>
+        {
+            try
+            {
+                body();
+            }
+            catch (Exception e)
+            {
+                failure = e;
+            }
+        });
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.Start();
+        Assert.True(thread.Join(TimeSpan.FromSeconds(60)), "the UI thread did not finish");
+        if (failure != null)
+        {
+            throw new Exception("failed on the UI thread", failure);
+        }
+    }
+}
+
+/// <summary>
+/// Restores every Config field, and the settings file path, on dispose; the settings file goes to
+/// a temporary path meanwhile.
+/// </summary>
+public sealed class ConfigScope : IDisposable
+{
+    private readonly FieldInfo[] fields = typeof(Timer.Config).GetFields(BindingFlags.Public | BindingFlags.Static);
+    private readonly object[] values;
+    private readonly string settingsPath = SettingsPersistence.SettingsPath;
+
+    public ConfigScope()
+    {
+        values = fields.Select(field => field.GetValue(null)).ToArray();
+        SettingsPersistence.SettingsPath = System.IO.Path.GetTempFileName();
+        System.IO.File.Delete(SettingsPersistence.SettingsPath);
+        // The update check would call the real remote service.
+        Timer.Config.CkCheckForUpdates = false;
+    }
+
+    public void Dispose()
+    {
+        System.IO.File.Delete(SettingsPersistence.SettingsPath);
+        SettingsPersistence.SettingsPath = settingsPath;
+        for (int i = 0; i < fields.Length; i++)
+        {
+            fields[i].SetValue(null, values[i]);
+        }
+    }
+}
