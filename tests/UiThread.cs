@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -63,6 +65,35 @@ public sealed class ConfigScope : IDisposable
         for (int i = 0; i < fields.Length; i++)
         {
             fields[i].SetValue(null, values[i]);
+        }
+    }
+}
+
+/// <summary>
+/// Keys on the X display, and the hotkey monitors' shared queue.
+/// </summary>
+public static class Display
+{
+    public static void Xdotool(string arguments)
+    {
+        using (Process process = Process.Start(new ProcessStartInfo("xdotool", arguments) { UseShellExecute = false }))
+        {
+            Assert.True(process.WaitForExit(10000), "xdotool did not finish");
+            Assert.Equal(0, process.ExitCode);
+        }
+    }
+
+    /// <summary>
+    /// HotkeyMonitor.Dispose completes the handler queue all monitors share (first-commit
+    /// behaviour, left as is), and AppController disposes its monitor when its window closes:
+    /// after a test that ran one, a new queue is started, as a new process would have.
+    /// </summary>
+    public static void RenewHotkeyQueue()
+    {
+        FieldInfo queue = typeof(HotkeyMonitor).GetField("_PendingEvents", BindingFlags.NonPublic | BindingFlags.Static);
+        if (((BlockingCollection<Action>)queue.GetValue(null)).IsAddingCompleted)
+        {
+            queue.SetValue(null, new BlockingCollection<Action>());
         }
     }
 }
