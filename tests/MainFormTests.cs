@@ -45,6 +45,48 @@ public class MainFormTests
         }
     }
 
+    /// <summary>
+    /// A round format that does not evaluate is reported and adds no round.
+    /// </summary>
+    [Fact]
+    public void ABadRoundFormatIsReportedAndAddsNoRound()
+    {
+        using (new ConfigScope())
+        {
+            Config.RadUseMicroTimer = Config.RadUseSecondsTimer = Config.CkUseTimerSub = false;
+            Config.RadUseTimer = true;
+            Config.TbRoundTimeString = "RunCount +";
+            int reported = 0;
+            bool added = true;
+
+            UiThread.Run(() =>
+            {
+                using (MainForm form = new MainForm())
+                using (System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    answer.Tick += (s, e) =>
+                    {
+                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(open => open != form).ToList())
+                        {
+                            reported++;
+                            box.DialogResult = DialogResult.OK;
+                        }
+                    };
+                    answer.Start();
+                    form.Show();
+                    // As at start: Zero empties the rounds.
+                    form.SetPlaybackState(PlaybackState.Zero);
+                    form.SetPlaybackState(PlaybackState.Running);
+                    added = form.AddSplit(TimeSpan.FromSeconds(1), TimeSpan.FromSeconds(1));
+                }
+            });
+
+            Assert.False(added);
+            Assert.Equal(1, reported);
+            Assert.Empty(TimingCalculator.GetInstance().GetEntries());
+        }
+    }
+
     private static void Drive(MainForm form)
     {
         Click(form, "StartButton");

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Timer;
@@ -66,6 +67,51 @@ public class SettingsTests
             Assert.Equal("CurMinMS", Config.TbRoundTimeString);
             Assert.Equal("CurMinSec", Config.TbLowResTimerString);
             Assert.Equal(CtrlShiftF5(), Config.HkAction);
+        }
+    }
+
+    /// <summary>
+    /// With pipes on, an empty prefix is refused with a warning and nothing is saved; closing
+    /// without saving asks first, and "No" keeps the dialog open.
+    /// </summary>
+    [Fact]
+    public void SaveRefusesAnEmptyPipePrefixAndClosingAsksFirst()
+    {
+        using (new ConfigScope())
+        {
+            Config.CkUseIpcPipes = true;
+            Config.TbPipeNamePrefix = "";
+            int asked = 0, saved = 0;
+            bool openAfterNo = false;
+
+            UiThread.Run(() =>
+            {
+                SettingsForm form = new SettingsForm(false);
+                form.SaveSettings += (s, e) => saved++;
+                form.LoadSettings += (s, e) => UiHelpers.ApplyConfigProperties(form);
+                // Answers each message box with No (the warning closes the same way).
+                System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 200 };
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(open => open != form).ToList())
+                    {
+                        asked++;
+                        box.DialogResult = DialogResult.No;
+                    }
+                };
+                answer.Start();
+                form.Show();
+                typeof(SettingsForm).GetMethod("BtSave_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(form, new object[] { form, EventArgs.Empty });
+                form.Close();
+                openAfterNo = form.Visible && !form.IsDisposed;
+                answer.Dispose();
+                form.Dispose();
+            });
+
+            Assert.Equal(0, saved);
+            Assert.Equal(2, asked);
+            Assert.True(openAfterNo);
         }
     }
 
