@@ -62,17 +62,8 @@ public class MainFormTests
             UiThread.Run(() =>
             {
                 using (MainForm form = new MainForm())
-                using (System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 200 })
+                using (Display.AnswerMessageBoxes(form, DialogResult.OK, () => reported++))
                 {
-                    answer.Tick += (s, e) =>
-                    {
-                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(open => open != form).ToList())
-                        {
-                            reported++;
-                            box.DialogResult = DialogResult.OK;
-                        }
-                    };
-                    answer.Start();
                     form.Show();
                     // As at start: Zero empties the rounds.
                     form.SetPlaybackState(PlaybackState.Zero);

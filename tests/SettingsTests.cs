@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Timer;
@@ -90,16 +89,7 @@ public class SettingsTests
                 form.SaveSettings += (s, e) => saved++;
                 form.LoadSettings += (s, e) => UiHelpers.ApplyConfigProperties(form);
                 // Answers each message box with No (the warning closes the same way).
-                System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 200 };
-                answer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(open => open != form).ToList())
-                    {
-                        asked++;
-                        box.DialogResult = DialogResult.No;
-                    }
-                };
-                answer.Start();
+                System.Windows.Forms.Timer answer = Display.AnswerMessageBoxes(form, DialogResult.No, () => asked++);
                 form.Show();
                 typeof(SettingsForm).GetMethod("BtSave_Click", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(form, new object[] { form, EventArgs.Empty });

@@ -88,6 +88,25 @@ public static class Display
     /// behaviour, left as is), and AppController disposes its monitor when its window closes:
     /// after a test that ran one, a new queue is started, as a new process would have.
     /// </summary>
+    /// <summary>
+    /// Answers every window that opens beside the form (message boxes) on the UI thread's loop
+    /// while the returned timer is not disposed.
+    /// </summary>
+    public static System.Windows.Forms.Timer AnswerMessageBoxes(System.Windows.Forms.Form form, System.Windows.Forms.DialogResult answer, Action answered)
+    {
+        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (System.Windows.Forms.Form box in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(open => open != form).ToList())
+            {
+                answered();
+                box.DialogResult = answer;
+            }
+        };
+        timer.Start();
+        return timer;
+    }
+
     public static void RenewHotkeyQueue()
     {
         FieldInfo queue = typeof(HotkeyMonitor).GetField("_PendingEvents", BindingFlags.NonPublic | BindingFlags.Static);
