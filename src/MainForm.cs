@@ -253,14 +253,15 @@ public sealed class MainForm : Form
             }
         }
 
+        // Load runs inside Show, which would map the window normal and visible again: minimize or
+        // hide it after.
         if (Timer.Config.CkStartMinimized)
         {
-            this.WindowState = FormWindowState.Minimized;
+            this.BeginInvoke(new MethodInvoker(() => this.WindowState = FormWindowState.Minimized));
         }
 
         if (Timer.Config.CkStartMinimizedInTray)
         {
-            // Load runs inside Show, which would make the window visible again: hide it after.
             this.BeginInvoke(new MethodInvoker(this.Hide));
         }
 
