@@ -37,11 +37,11 @@ public sealed class ElapsedTimer : ComponentBase
 
     private void UpdateChange()
     {
-        if (_methodUpdateTime != null)
+        // A local copy taken before the null check means a handler removed meanwhile cannot leave
+        // a null delegate to invoke.
+        ElapsedHandler handler = _methodUpdateTime;
+        if (handler != null)
         {
-            // A local copy means a handler removed after the null check cannot leave a null
-            // delegate to invoke.
-            ElapsedHandler handler = _methodUpdateTime;
             var args = new ElapsedEventArgs2();
             args.SetElapsed(_stopwatch.Elapsed);
             // Subscribers get a null sender.

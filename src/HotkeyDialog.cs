@@ -46,7 +46,7 @@ public sealed class HotkeyDialog : Form
 			this.CapturedHotkey.Name = this._HkName;
 			this.ActiveControl = null;
 		}
-		// Only _Close sets this flag, so _OnFormClosing rejects every other way of closing.
+		// Only _Close sets this flag, so _OnFormClosing rejects every other way the user closes it.
 		this.isConfirmed = true;
 
 		this._MessageFilter.RemoveHandler(this._OnLocalHotkeyChanged);
@@ -73,7 +73,7 @@ public sealed class HotkeyDialog : Form
 
 	private void _OnFormClosing(object _Sender, FormClosingEventArgs _Args)
 	{
-		if (!isConfirmed) {
+		if (!isConfirmed && _Args.CloseReason == CloseReason.UserClosing) {
 			_Args.Cancel = true;
 		}
 	}

@@ -53,8 +53,8 @@ public sealed class HotkeyMessageFilter : IMessageFilter
     {
         if (!filterEnabled) return false;
 
-        // Key-down, system-key-down, key-up and system-key-up are all handled the same way; a
-        // key-up also marks the key as down.
+        // Key-down and system-key-down mark the key as down and raise the event; key-up and
+        // system-key-up mark it as up, so a released key is left out of later Hotkeys.
         if (m.Msg == 0x100 || m.Msg == 0x104 || m.Msg == 0x101 || m.Msg == 0x105)
         {
             int vkCode = (int) m.WParam;
@@ -62,10 +62,8 @@ public sealed class HotkeyMessageFilter : IMessageFilter
             // Normalizes the key so that different forms of the same modifier are stored under one
             // dictionary entry.
             key = UiHelpers.NormalizeModifier(key);
-            // Entries are only ever set to true and never removed, so every key seen since
-            // creation stays in each later Hotkey.
-            downKeys[key] = true;
-            this.OnGlobalHotkey();
+            downKeys[key] = m.Msg == 0x100 || m.Msg == 0x104;
+            if (downKeys[key]) this.OnGlobalHotkey();
         }
         else if (m.Msg == 0x201)
         {

@@ -35,7 +35,7 @@ public sealed class HotkeyMonitor : IDisposable
 		new Thread(() => {
 			// Blocks until an action is queued and ends only after CompleteAdding has been called
 			// and the queue is drained.
-			foreach (var _Event in HotkeyMonitor._PendingEvents.GetConsumingEnumerable()) {
+			foreach (var _Event in this._PendingEvents.GetConsumingEnumerable()) {
 				_Event();
 			}
 		}) { IsBackground = true }.Start();
@@ -43,16 +43,16 @@ public sealed class HotkeyMonitor : IDisposable
 
 	public void Dispose()
 	{
-		// The queue is static, so completing it here stops delivery for every monitor, and any
-		// later Add on it throws.
-		HotkeyMonitor._PendingEvents.CompleteAdding();
+		// Each monitor has its own queue, so completing it here stops delivery for this monitor
+		// alone.
+		this._PendingEvents.CompleteAdding();
 
 		if (this._KeysPressedTimer.Enabled) {
 			this._KeysPressedTimer.Stop();
 		}
 		this._KeysPressedTimer.Dispose();
 
-		this._Hotkeys.Clear();
+		lock (this._Hotkeys) this._Hotkeys.Clear();
 	}
 
 	#endregion
@@ -69,7 +69,7 @@ public sealed class HotkeyMonitor : IDisposable
 
 	#region Events
 
-	private static BlockingCollection<Action> _PendingEvents = new BlockingCollection<Action>();
+	private BlockingCollection<Action> _PendingEvents = new BlockingCollection<Action>();
 
 	public delegate void PressedHandler(Hotkey hotkey);
 
@@ -142,7 +142,8 @@ public sealed class HotkeyMonitor : IDisposable
 			this._KeysPressedTimer.Stop();
 		}
 
-		this._Hotkeys.Clear();
+		// Stop does not wait for a tick already running, so the list is changed under its lock.
+		lock (this._Hotkeys) this._Hotkeys.Clear();
 	}
 
 	/// <summary>
@@ -160,7 +161,7 @@ public sealed class HotkeyMonitor : IDisposable
 		if (newHotkey != null &&
 			!string.IsNullOrEmpty(newHotkey.Name) &&
 			newHotkey.HasKeys) {
-			this._Hotkeys.Add(newHotkey);
+			lock (this._Hotkeys) this._Hotkeys.Add(newHotkey);
 		}
 	}
 
@@ -190,7 +191,7 @@ public sealed class HotkeyMonitor : IDisposable
 		// Errors are swallowed so one failed poll does not stop the timer; the next tick simply
 		// tries again.
 		try {
-			_RaiseHotkeyEvents();
+			lock (this._Hotkeys) _RaiseHotkeyEvents();
 		} catch {}
 	}
 

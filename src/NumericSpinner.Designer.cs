@@ -64,7 +64,23 @@ public sealed class NumericSpinner : Panel
     }
 
     private Padding GetPadding() => Theme.ItemMargin;
-    private void _textBox_TextChanged(object sender, EventArgs e) => RecalculateValue();
+
+    /// <summary>
+    /// Typed text is left as it is, so partial input can be completed; the value follows it within
+    /// the limits, and Return shows the value as kept.
+    /// </summary>
+    private void _textBox_TextChanged(object sender, EventArgs e)
+    {
+        if (decimal.TryParse(_textBox.Text, out decimal newValue))
+        {
+            newValue = Math.Max(GetMinimum(), Math.Min(GetMaximum(), newValue));
+            if (_value != newValue)
+            {
+                _value = newValue;
+                ValueChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+    }
 
     private void _textBox_KeyDown(object sender, KeyEventArgs e)
     {

@@ -19,7 +19,9 @@ public sealed class OverlayForm : Form
         this.BackColor = Color.Magenta;
         this.TransparencyKey = Color.Magenta;
         this.TopMost = true;
-        this.Opacity = 1.00;
+        // The form's opacity makes the gray half-transparent: an alpha brush would blend with the
+        // magenta back color and no longer match the key.
+        this.Opacity = 0.50;
     }
 
     protected override void OnPaint(PaintEventArgs e)
@@ -29,7 +31,7 @@ public sealed class OverlayForm : Form
         // An empty rectangle means nothing is drawn.
         if (overlayBounds != Rectangle.Empty)
         {
-            Brush brush = new SolidBrush(Color.FromArgb(128, Color.DarkGray));
+            Brush brush = new SolidBrush(Color.DarkGray);
             try
             {
                 e.Graphics.FillRectangle(brush, overlayBounds);

@@ -14,7 +14,7 @@ using System.IO;
 public sealed partial class PipeServer
 {
     private MainForm pcControl;
-    private bool pcDone = false;
+    private CancellationTokenSource pcDone = new CancellationTokenSource();
     private int miInstance = 1;
     private string msPipeName = string.Empty;
     private NamedPipeServerStream pcNamedPipeServerStream;
@@ -201,9 +201,14 @@ public sealed partial class PipeServer
     public void Start()
     {
         // Start does not check IsRunning, so calling it twice starts two listeners on the same
-        // name.
-        pcDone = false;
-        Task.Factory.StartNew(new Action(Listen));
+        // name. A cancelled token is replaced, so a listener that Stop has ended stays ended when
+        // Start follows at once.
+        if (pcDone.IsCancellationRequested)
+        {
+            pcDone = new CancellationTokenSource();
+        }
+        CancellationToken loDone = pcDone.Token;
+        Task.Factory.StartNew(() => Listen(loDone));
     }
 
     /// <summary>
@@ -211,9 +216,9 @@ public sealed partial class PipeServer
     /// </summary>
     public void Stop()
     {
-        // The flag alone cannot end a blocking WaitForConnection; the dummy client below unblocks
-        // it so the loop can see pcDone.
-        pcDone = true;
+        // The token alone cannot end a blocking WaitForConnection; the dummy client below unblocks
+        // it so the loop can see the cancellation.
+        pcDone.Cancel();
         // Connect to ourselves to wake up the server thread
         if (pcNamedPipeServerStream != null)
         {
@@ -240,14 +245,15 @@ public sealed partial class PipeServer
     /// <summary>
     /// Listener thread processing pipe connections
     /// </summary>
-    private void Listen()
+    private void Listen(CancellationToken aoDone)
     {
+        NamedPipeServerStream pipeServer = null;
         try
         {
             // The maximum instance count lets new servers with this name be created while this
             // one runs. Commands are read as text lines, so byte mode serves (Mono has no message
             // mode).
-            NamedPipeServerStream pipeServer = pcNamedPipeServerStream = new NamedPipeServerStream(msPipeName, PipeDirection.InOut, NamedPipeServerStream.MaxAllowedServerInstances, PipeTransmissionMode.Byte);
+            pipeServer = pcNamedPipeServerStream = new NamedPipeServerStream(msPipeName, PipeDirection.InOut, NamedPipeServerStream.MaxAllowedServerInstances, PipeTransmissionMode.Byte);
             using (pipeServer)
             using (StreamReader sr = new StreamReader(pipeServer))
             {
@@ -257,7 +263,7 @@ public sealed partial class PipeServer
                 loContext.writer = new StreamWriter(pipeServer);
                 using (loContext.writer)
                 {
-                    while (!pcDone)
+                    while (!aoDone.IsCancellationRequested)
                     {
                         try
                         {
@@ -276,7 +282,7 @@ public sealed partial class PipeServer
                             continue;
                         }
 
-                        if (pcDone)
+                        if (aoDone.IsCancellationRequested)
                             break;
 
                         try
@@ -310,22 +316,25 @@ public sealed partial class PipeServer
                     }
                 }
             }
-
-            // Cleared here so IsRunning reports false only after the pipe is really closed.
-            if (pcNamedPipeServerStream != null)
-            {
-                if (pcNamedPipeServerStream.IsConnected)
-                {
-                    pcNamedPipeServerStream.Disconnect();
-                }
-
-                pcNamedPipeServerStream.Close();
-                pcNamedPipeServerStream.Dispose();
-                pcNamedPipeServerStream = null;
-            }
         }
         catch
         {
+        }
+        finally
+        {
+            // Cleared here, after a failure too, so IsRunning reports false only after the pipe is
+            // really closed; a newer listener's stream is left to that listener.
+            if (pipeServer != null)
+            {
+                if (pipeServer.IsConnected)
+                {
+                    pipeServer.Disconnect();
+                }
+
+                pipeServer.Close();
+                pipeServer.Dispose();
+                Interlocked.CompareExchange(ref pcNamedPipeServerStream, null, pipeServer);
+            }
         }
     }
 

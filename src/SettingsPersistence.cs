@@ -88,9 +88,9 @@ public static class SettingsPersistence
             var deserializedObject = JsonConvert.DeserializeObject<Dictionary<object, object>>
                 (File.ReadAllText(SettingsPath));
 
-            // If the count differs, nothing is applied, so a file from a build with other fields
-            // is ignored as a whole.
-            if (deserializedObject.Count != fields.Length)
+            // If the count differs or a field's key is missing, nothing is applied, so a file from
+            // a build with other fields is ignored as a whole.
+            if (deserializedObject.Count != fields.Length || fields.Any(field => !deserializedObject.ContainsKey(field.Name)))
             {
                 return false;
             }
@@ -98,8 +98,7 @@ public static class SettingsPersistence
             foreach (var field in fields)
             {
                 // Each value is round-tripped through JSON to convert the loosely typed value back
-                // to the field's declared type. A missing key throws, which the catch handles, but
-                // fields assigned before that point keep their new values.
+                // to the field's declared type.
                 var deserialized = JsonConvert.DeserializeObject(JsonConvert.
                     SerializeObject(deserializedObject[field.Name]), field.FieldType);
                 field.SetValue(null, deserialized);

@@ -56,14 +56,14 @@ public sealed class StopwatchTimerControl : ComponentBase
     }
 
     /// <summary>
-    /// Copying Callback into a local before invoking avoids a null call if another thread removes
-    /// the last handler after the check.
+    /// Callback is copied into a local before the check, so another thread that removes the last
+    /// handler cannot make the call null.
     /// </summary>
     private void CallCallback()
     {
-        if (Callback != null)
+        var cb = Callback;
+        if (cb != null)
         {
-            var cb = Callback;
             var args = new ElapsedEventArgs3();
             args.SetElapsed(sw.Elapsed);
             cb(null, args);

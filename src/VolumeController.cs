@@ -18,8 +18,9 @@ public sealed class VolumeController
     {
         try
         {
-            // A missing file adds nothing, and any failure while creating the player is swallowed.
-            if (File.Exists(musicFilePath) == true)
+            // A missing file or a duplicate key adds nothing, so the earlier entry stays in effect,
+            // and any failure while creating the player is swallowed.
+            if (File.Exists(musicFilePath) == true && _mediaPlayers.ContainsKey(volumeKey) == false)
             {
                 ComFilter wmp = (ComFilter)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid(StringResources.DecodeString(633373770))));
                 ((IBrowserControl)wmp).Navigate(musicFilePath);
@@ -27,18 +28,13 @@ public sealed class VolumeController
                 IBrowserControl browser = wmp;
                 IZoomable player4 = wmp as IZoomable;
                 SetVolumeLevel(ref controls, volumeLevel);
-                // For a duplicate key the player is still created, navigated and has its volume
-                // set, but it is not stored, so the earlier entry stays in effect.
-                if (_mediaPlayers.ContainsKey(volumeKey) == false)
+                _mediaPlayers.Add(volumeKey, new TimerServices()
                 {
-                    _mediaPlayers.Add(volumeKey, new TimerServices()
-                    {
-                        Engine = wmp,
-                        Logger = controls,
-                        Settings = browser,
-                        Hotkeys = player4
-                    });
-                }
+                    Engine = wmp,
+                    Logger = controls,
+                    Settings = browser,
+                    Hotkeys = player4
+                });
             }
         }
         catch
@@ -107,13 +103,15 @@ public sealed class VolumeController
             if (wmp.Value != null)
             {
                 // Stop and Refresh run on a pool thread, so this method returns before playback
-                // stops. The entry stays in the dictionary for reuse.
+                // stops. The entry stays in the dictionary for reuse; the player is read once, so a
+                // Clear on another thread cannot null it between the check and the calls.
                 ThreadPool.QueueUserWorkItem(new WaitCallback((state) =>
                 {
-                    if (wmp.Value.Settings != null)
+                    IBrowserControl settings = wmp.Value.Settings;
+                    if (settings != null)
                     {
-                        wmp.Value.Settings.Stop();
-                        wmp.Value.Settings.Refresh();
+                        settings.Stop();
+                        settings.Refresh();
                     }
                 }));
             }

@@ -79,14 +79,25 @@ public sealed partial class WaitRegistration : IDisposable
         state.completion = new TaskCompletionSource<object>(holder);
         TimerCallback timerCallback = new TimerCallback(state.Complete);
         holder[0] = timerCallback;
+        // Cancelling the token ends the wait at once; the native timer's later tick then finds the
+        // task already completed.
+        cancellationToken.Register(() => state.completion.TrySetCanceled());
         uint user = 0;
-        NativeTimer.TimeSetEvent((uint)delay, 0U, timerCallback, ref user, 0U);
+        if (NativeTimer.TimeSetEvent((uint)delay, 0U, timerCallback, ref user, 0U) == 0U)
+        {
+            state.completion.TrySetException(new InvalidOperationException("timeSetEvent failed"));
+        }
         return state.completion.Task;
     }
 
     public void Register()
     {
         this.ThrowIfDisposed();
+        // A timer still registered is killed first, so its handle is not lost while it runs on.
+        if (this.IsRegistered())
+        {
+            this.StopInternal();
+        }
         uint user = 0;
         // The last argument 1 is passed for a repeating registration; a non-zero handle means it
         // is registered.

@@ -20,8 +20,8 @@ public class HotkeyTests
             Name = "Action",
             Keys = new List<HotkeyKey> { new HotkeyKey { Key = Keys.Control }, new HotkeyKey { Key = Keys.F9 } }
         };
-        // This test does not dispose its monitor, so later monitors still work.
-        Display.RenewHotkeyQueue();
+        // Another monitor's disposal leaves this one's events flowing.
+        new HotkeyMonitor().Dispose();
 
         ConcurrentQueue<Hotkey> pressed = new ConcurrentQueue<Hotkey>();
         HotkeyMonitor monitor = new HotkeyMonitor();

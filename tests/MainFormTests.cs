@@ -25,7 +25,6 @@ public class MainFormTests
             Config.RadUseTimer = Config.CkUseTimerSub = Config.CkAllowHotkeys = true;
             Config.CkShowTimerInWindowTitle = true;
             Config.TbRoundTime2String = "$\"round {RunCount}\"";
-            Display.RenewHotkeyQueue();
 
             Task drive = null;
             UiThread.Run(() =>

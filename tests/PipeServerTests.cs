@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.IO.Pipes;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Timer;
@@ -42,6 +43,38 @@ public class PipeServerTests
 
             Assert.True(talk != null && talk.IsCompleted, "the clients got no answer");
             Assert.Equal(new[] { "Running", "round 1", "Paused", "round 1" }, await talk);
+        }
+    }
+
+    /// <summary>
+    /// Stop while a client is connected and Start at once, then Stop again: the first listener
+    /// ends when its client leaves, so after the second Stop no listener takes a client.
+    /// </summary>
+    [Fact]
+    public void AServerRestartedAtOnceStopsForGood()
+    {
+        using (new ConfigScope())
+        {
+            Config.TbPipeNamePrefix = "test" + Guid.NewGuid().ToString("N").Substring(0, 8) + "_";
+            string pipe = Config.TbPipeNamePrefix + "1";
+            PipeServer server = new PipeServer(null, 1);
+            server.Start();
+            using (NamedPipeClientStream first = new NamedPipeClientStream(".", pipe, PipeDirection.InOut))
+            {
+                first.Connect(10000);
+                server.Stop();
+                server.Start();
+                Thread.Sleep(300);
+            }
+            Thread.Sleep(300);
+            server.Stop();
+            Thread.Sleep(300);
+
+            Assert.False(server.IsRunning());
+            using (NamedPipeClientStream late = new NamedPipeClientStream(".", pipe, PipeDirection.InOut))
+            {
+                Assert.Throws<TimeoutException>(() => late.Connect(500));
+            }
         }
     }
 

@@ -45,6 +45,11 @@ public class SettingsTests
                     shownHotkey = form.Controls.Find("TbHotkeyAction", true)[0].Text;
                     form._TbPipeNamePrefix = "edited";
                     form._NbIntervalTimer = 44;
+                    // Typed digits stay as typed, though "1" alone is below the micro timer's
+                    // minimum of 2.
+                    TextBox micro = (TextBox)form.Controls.Find("NbIntervalMicroTimer", true)[0].Controls[0];
+                    micro.Text = "1";
+                    micro.Text += "5";
                     form._RadUseTimer = true;
                     form.Controls.Find("TbRoundTimeString", true)[0].Text = "CurMinMS";
                     typeof(SettingsForm).GetMethod("BtSave_Click", BindingFlags.NonPublic | BindingFlags.Instance)
@@ -60,6 +65,7 @@ public class SettingsTests
             Assert.Equal(DialogResult.OK, form.DialogResult);
             Assert.Equal("edited", Config.TbPipeNamePrefix);
             Assert.Equal(44, Config.NbIntervalTimer);
+            Assert.Equal(15, Config.NbIntervalMicroTimer);
             Assert.True(Config.RadUseTimer);
             Assert.False(Config.RadUseSecondsTimer);
             // The shared box edits the format of the timer chosen when the text changed.
@@ -194,9 +200,18 @@ public class SettingsTests
         Assert.False(filter.PreFilterMessage(ref f9Down));
         Assert.Equal("Control + F9", UiHelpers.FormatHotkey(built));
 
+        // A released key leaves the next Hotkey; the release itself raises none, so the dialog
+        // that closes on it keeps the whole combination.
+        Message f9Up = Message.Create(IntPtr.Zero, 0x101, (IntPtr)Keys.F9, IntPtr.Zero);
+        Message f10Down = Message.Create(IntPtr.Zero, 0x100, (IntPtr)Keys.F10, IntPtr.Zero);
+        filter.PreFilterMessage(ref f9Up);
+        Assert.Equal("Control + F9", UiHelpers.FormatHotkey(built));
+        filter.PreFilterMessage(ref f10Down);
+        Assert.Equal("Control + F10", UiHelpers.FormatHotkey(built));
+
         // The second extra mouse button is named in the high word.
         Message xButton = Message.Create(IntPtr.Zero, 0x20B, (IntPtr)(2 << 16), IntPtr.Zero);
         filter.PreFilterMessage(ref xButton);
-        Assert.Equal("Control + F9 + XButton2", UiHelpers.FormatHotkey(built));
+        Assert.Equal("Control + F10 + XButton2", UiHelpers.FormatHotkey(built));
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Threading;
+using System.Threading.Tasks;
 using Xunit;
 
 public class TimerTests
@@ -66,6 +67,34 @@ public class TimerTests
         finally
         {
             timer.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// The 15 ms timer's native registration: a second Register replaces the first, so one
+    /// Unregister ends all ticks; and a wait ends as soon as its token is cancelled.
+    /// </summary>
+    [Fact]
+    public void RegisteringAgainReplacesTheTimerAndACancelledWaitEnds()
+    {
+        int ticks = 0;
+        using (WaitRegistration registration = new WaitRegistration())
+        {
+            registration.AddCompletedHandler((s, e) => Interlocked.Increment(ref ticks));
+            registration.Register();
+            registration.Register();
+            registration.Unregister();
+            Thread.Sleep(50);
+            int stopped = ticks;
+            Thread.Sleep(200);
+            Assert.Equal(stopped, ticks);
+        }
+
+        using (CancellationTokenSource cancel = new CancellationTokenSource(50))
+        {
+            Task wait = WaitRegistration.WaitAsync(10000, cancel.Token);
+            Assert.Same(wait, Task.WhenAny(wait, Task.Delay(2000)).Result);
+            Assert.True(wait.IsCanceled);
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
@@ -70,7 +69,7 @@ public sealed class ConfigScope : IDisposable
 }
 
 /// <summary>
-/// Keys on the X display, and the hotkey monitors' shared queue.
+/// Keys on the X display, and answers to message boxes.
 /// </summary>
 public static class Display
 {
@@ -83,11 +82,6 @@ public static class Display
         }
     }
 
-    /// <summary>
-    /// HotkeyMonitor.Dispose completes the handler queue all monitors share (first-commit
-    /// behaviour, left as is), and AppController disposes its monitor when its window closes:
-    /// after a test that ran one, a new queue is started, as a new process would have.
-    /// </summary>
     /// <summary>
     /// Answers every window that opens beside the form (message boxes) on the UI thread's loop
     /// while the returned timer is not disposed.
@@ -105,14 +99,5 @@ public static class Display
         };
         timer.Start();
         return timer;
-    }
-
-    public static void RenewHotkeyQueue()
-    {
-        FieldInfo queue = typeof(HotkeyMonitor).GetField("_PendingEvents", BindingFlags.NonPublic | BindingFlags.Static);
-        if (((BlockingCollection<Action>)queue.GetValue(null)).IsAddingCompleted)
-        {
-            queue.SetValue(null, new BlockingCollection<Action>());
-        }
     }
 }
