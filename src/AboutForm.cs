@@ -32,7 +32,7 @@ internal sealed class AboutForm : Form
         MessageDialog.WarnRatio = 0.5;
         MessageDialog.AlertRatio = 0.45f;
         MessageDialog.DialogFont = this.Font;
-        MessageDialog.Show(this, Resources2.GetString1(), StringResources.DecodeString(633378313));
+        MessageDialog.Show(this, Resources.GetSetDefErrorMsg(), StringResources.DecodeString(633378313));
     }
 
     private void IssuesLink_Click(object sender, EventArgs e)

@@ -418,7 +418,7 @@ public sealed class MainForm : Form
     private void OnTopMostClick(object sender, EventArgs e)
     {
         this.TopMost = !this.TopMost;
-        this.TopMostButton.Image = ScaleImage(this.TopMost ? Resources2.GetBitmap3() : Resources2.GetBitmap4(), 16);
+        this.TopMostButton.Image = ScaleImage(this.TopMost ? Resources.GetAlwaysOnTop() : Resources.GetOnTop(), 16);
     }
 
     private void OnFullscreenClick(object sender, EventArgs e)
@@ -482,14 +482,14 @@ public sealed class MainForm : Form
         this.RoundTimeLabel = new Label();
         this.RoundList = new OwnerDrawListBox2();
         this.TrayIcon = new NotifyIcon(this.components);
-        this.StartButton = CreateButton("StartButton", "Start", ScaleImage(Resources2.GetIcon2().ToBitmap(), 24), 0);
-        this.RoundButton = CreateButton("RoundButton", "Round", ScaleImage(Resources2.GetIcon3().ToBitmap(), 24), 0);
-        this.ResetButton = CreateButton("ResetButton", "Reset", ScaleImage(Resources2.GetIcon4().ToBitmap(), 24), 0);
-        this.SettingsButton = CreateButton("SettingsButton", "Settings", ScaleImage(Resources2.GetIcon5().ToBitmap(), 16), 96);
+        this.StartButton = CreateButton("StartButton", "Start", ScaleImage(Resources.GetStartbtnAlt().ToBitmap(), 24), 0);
+        this.RoundButton = CreateButton("RoundButton", "Round", ScaleImage(Resources.GetBankBtn().ToBitmap(), 24), 0);
+        this.ResetButton = CreateButton("ResetButton", "Reset", ScaleImage(Resources.GetResetBtn().ToBitmap(), 24), 0);
+        this.SettingsButton = CreateButton("SettingsButton", "Settings", ScaleImage(Resources.GetSettingsBtn().ToBitmap(), 16), 96);
         this.ExportButton = CreateButton("ExportButton", "Export", null, 80);
-        this.AboutButton = CreateButton("AboutButton", "About", ScaleImage(Resources2.GetBitmap1(), 16), 80);
-        this.TopMostButton = CreateButton("TopMostButton", "On top", ScaleImage(Resources2.GetBitmap4(), 16), 86);
-        this.FullscreenButton = CreateButton("FullscreenButton", "Full screen", ScaleImage(Resources2.GetBitmap2(), 16), 106);
+        this.AboutButton = CreateButton("AboutButton", "About", ScaleImage(Resources.GetFavicon1(), 16), 80);
+        this.TopMostButton = CreateButton("TopMostButton", "On top", ScaleImage(Resources.GetOnTop(), 16), 86);
+        this.FullscreenButton = CreateButton("FullscreenButton", "Full screen", ScaleImage(Resources.GetWindowExpanded(), 16), 106);
         this.ToolBar.SuspendLayout();
         this.ControlBar.SuspendLayout();
         this.SplitView.Panel1.SuspendLayout();
@@ -560,7 +560,7 @@ public sealed class MainForm : Form
         this.SplitView.Size = new Size(584, 343);
         this.SplitView.SplitterDistance = 138;
         this.SplitView.SplitterWidth = 6;
-        this.TrayIcon.Icon = Resources2.GetIcon1();
+        this.TrayIcon.Icon = Resources.GetFavicon();
         this.TrayIcon.Text = AppTitle;
         this.TrayIcon.Visible = true;
         this.TrayIcon.DoubleClick += this.OnTrayIconDoubleClick;
@@ -572,7 +572,7 @@ public sealed class MainForm : Form
         this.Controls.Add(this.ToolBar);
         this.Controls.Add(this.ControlBar);
         this.Font = new Font("Microsoft Sans Serif", 13F, FontStyle.Regular, GraphicsUnit.Pixel);
-        this.Icon = Resources2.GetIcon1();
+        this.Icon = Resources.GetFavicon();
         this.MinimumSize = new Size(420, 320);
         this.Name = "MainForm";
         this.Text = AppTitle;

@@ -55,7 +55,7 @@ public sealed class SettingsPresenter
 	private void _OnSetActionHotkey(object _Sender, EventArgs _Args)
 	{
 		// A cancelled dialog returns null, and the existing hotkey is kept.
-		this._Form._HkAction = this._SetHotkey(Resources2.GetString4()) ?? this._Form._HkAction;
+		this._Form._HkAction = this._SetHotkey(Resources.GetStrStart()) ?? this._Form._HkAction;
 	}
 
 	private void _OnClearActionHotkey(object _Sender, EventArgs _Args)
@@ -65,7 +65,7 @@ public sealed class SettingsPresenter
 
 	private void _OnSetRoundHotkey(object _Sender, EventArgs _Args)
 	{
-		this._Form._HkRound = this._SetHotkey(Resources2.GetString5()) ?? this._Form._HkRound;
+		this._Form._HkRound = this._SetHotkey(Resources.GetStrRound()) ?? this._Form._HkRound;
 	}
 
 	private void _OnClearRoundHotkey(object _Sender, EventArgs _Args)
@@ -75,7 +75,7 @@ public sealed class SettingsPresenter
 
 	private void _OnSetResetHotkey(object _Sender, EventArgs _Args)
 	{
-		this._Form._HkReset = this._SetHotkey(Resources2.GetString6()) ?? this._Form._HkReset;
+		this._Form._HkReset = this._SetHotkey(Resources.GetStrReset()) ?? this._Form._HkReset;
 	}
 
 	private void _OnClearResetHotkey(object _Sender, EventArgs _Args)

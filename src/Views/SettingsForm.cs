@@ -243,7 +243,7 @@ namespace Timer.Views
             DialogRoundStrInfo.HyperlinksEnabled = true;
             DialogRoundStrInfo.Caption = Res.SubPopupNewRound;
             DialogRoundStrInfo.Icon = TaskDialogStandardIcon.Information;
-            DialogRoundStrInfo.Text = Resources2.GetString2() + Res.PopupNewRoundTextPostfix;
+            DialogRoundStrInfo.Text = Resources.GetBackup1() + Res.PopupNewRoundTextPostfix;
             DialogRoundStrInfo.HyperlinkClick += RoundStrShowInfo_HyperlinkClick;
             DialogRoundStrInfo.StartupLocation = TaskDialogStartupLocation.CenterScreen;
             DialogRoundStrInfo.StandardButtons = TaskDialogStandardButtons.Ok;
@@ -291,7 +291,7 @@ namespace Timer.Views
             DialogHighResTimerInfo.HyperlinksEnabled = true;
             DialogHighResTimerInfo.Caption = Res.SubPopupHighResTimer;
             DialogHighResTimerInfo.Icon = TaskDialogStandardIcon.Information;
-            DialogHighResTimerInfo.Text = Resources2.GetText() + Res.PopupHighResTimerTextPostfix;
+            DialogHighResTimerInfo.Text = Resources.GetBackup() + Res.PopupHighResTimerTextPostfix;
             DialogHighResTimerInfo.HyperlinkClick += HighResTimerShowInfo_HyperlinkClick;
             DialogHighResTimerInfo.StartupLocation = TaskDialogStartupLocation.CenterScreen;
             DialogHighResTimerInfo.StandardButtons = TaskDialogStandardButtons.Ok;
@@ -409,7 +409,7 @@ namespace Timer.Views
             DialogIntervalInfo.HyperlinksEnabled = true;
             DialogIntervalInfo.Caption = Res.SubPopupUpdateInterval;
             DialogIntervalInfo.Icon = TaskDialogStandardIcon.Information;
-            DialogIntervalInfo.Text = Resources2.GetString3() ?? string.Empty;
+            DialogIntervalInfo.Text = Resources.GetBackup2() ?? string.Empty;
             DialogIntervalInfo.StartupLocation = TaskDialogStartupLocation.CenterScreen;
             DialogIntervalInfo.StandardButtons = TaskDialogStandardButtons.Ok;
 
