@@ -8,7 +8,7 @@ using System.Windows.Forms;
 public sealed partial class AppController
 {
     private MainForm view;
-    private ComponentBase presenter;
+    private ComponentBase timer;
     private HotkeyMonitor globalHotkeyManager;
     private VolumeController audioManager;
     private PlaybackState timerState;
@@ -78,7 +78,7 @@ public sealed partial class AppController
         if (Timer.Config.CkStartTimerOnProgramStart)
         {
             // Starts the run as if the start button had been clicked; this must come after
-            // UpdateTimerClass, otherwise the presenter would be null.
+            // UpdateTimerClass, otherwise the timer would be null.
             OnStartPauseButtonClick(null, null);
         }
     }
@@ -132,45 +132,45 @@ public sealed partial class AppController
 
     private void UpdateTimerClass()
     {
-        // The old presenter is detached from OnTimerTick and disposed before a new one is made, so
+        // The old timer is detached from OnTimerTick and disposed before a new one is made, so
         // two timers never drive the display.
         this.view.ResetDisplay();
-        if (this.presenter != null)
+        if (this.timer != null)
         {
-            if (this.presenter is StopwatchTimerControl)
+            if (this.timer is StopwatchTimerControl)
             {
-                ((StopwatchTimerControl) this.presenter).RemoveElapsed(new StopwatchTimerControl.ElapsedHandler(this.OnTimerTick));
+                ((StopwatchTimerControl) this.timer).RemoveElapsed(new StopwatchTimerControl.ElapsedHandler(this.OnTimerTick));
             }
 
-            if (this.presenter is ElapsedTimer)
+            if (this.timer is ElapsedTimer)
             {
-                ((ElapsedTimer) this.presenter).RemoveElapsed(new ElapsedTimer.ElapsedHandler(this.OnTimerTick));
+                ((ElapsedTimer) this.timer).RemoveElapsed(new ElapsedTimer.ElapsedHandler(this.OnTimerTick));
             }
 
-            if (this.presenter is MicroTimerControl)
+            if (this.timer is MicroTimerControl)
             {
-                ((MicroTimerControl) this.presenter).SetOffset(new TickLoop.TickEventHandler(this.OnTimerTick));
+                ((MicroTimerControl) this.timer).SetOffset(new TickLoop.TickEventHandler(this.OnTimerTick));
             }
 
-            this.presenter.Dispose();
+            this.timer.Dispose();
         }
 
         // These checks are separate ifs, so when more than one option is set the last one wins;
         // GetTimerValue, however, uses the first one that matches.
         if (Timer.Config.RadUseTimer)
         {
-            this.presenter = new StopwatchTimerControl();
-            ((StopwatchTimerControl) this.presenter).AddElapsed(new StopwatchTimerControl.ElapsedHandler(this.OnTimerTick));
+            this.timer = new StopwatchTimerControl();
+            ((StopwatchTimerControl) this.timer).AddElapsed(new StopwatchTimerControl.ElapsedHandler(this.OnTimerTick));
         }
         if (Timer.Config.RadUseSecondsTimer)
         {
-            this.presenter = new ElapsedTimer();
-            ((ElapsedTimer) this.presenter).AddElapsed(new ElapsedTimer.ElapsedHandler(this.OnTimerTick));
+            this.timer = new ElapsedTimer();
+            ((ElapsedTimer) this.timer).AddElapsed(new ElapsedTimer.ElapsedHandler(this.OnTimerTick));
         }
         if (Timer.Config.RadUseMicroTimer)
         {
-            this.presenter = new MicroTimerControl();
-            ((MicroTimerControl) this.presenter).SetInterval(new TickLoop.TickEventHandler(this.OnTimerTick));
+            this.timer = new MicroTimerControl();
+            ((MicroTimerControl) this.timer).SetInterval(new TickLoop.TickEventHandler(this.OnTimerTick));
         }
     }
 
@@ -205,17 +205,17 @@ public sealed partial class AppController
     }
 
     /// <summary>
-    /// Item1 is the total time and Item2 is the time since the mark stored by ExecuteWith. Both are
-    /// TimeSpan, except in micro timer mode, where both are long ticks; both are null if no timer
-    /// is selected.
+    /// Item1 is the total time and Item2 is the time since the round start marked by
+    /// MarkRoundStart. Both are TimeSpan, except in micro timer mode, where both are long ticks;
+    /// both are null if no timer is selected.
     /// </summary>
     private ValueTuple<object, object> GetTimerValue()
     {
         if (Timer.Config.RadUseTimer)
         {
-            StopwatchTimerControl timer = (StopwatchTimerControl) this.presenter;
+            StopwatchTimerControl timer = (StopwatchTimerControl) this.timer;
             TimeSpan now = UiHelpers.TruncateToMilliseconds(timer.GetElapsed());
-            TimeSpan sub = UiHelpers.TruncateToMilliseconds((TimeSpan) timer.GetState());
+            TimeSpan sub = UiHelpers.TruncateToMilliseconds((TimeSpan) timer.GetRoundStart());
             // Both values are truncated before subtracting, so the display stays consistent.
             // Example: 12.3456s minus 10.0009s gives 12.345 minus 10.000, which is 2.345s.
             TimeSpan elapsed = now - sub;
@@ -224,21 +224,21 @@ public sealed partial class AppController
         }
         else if (Timer.Config.RadUseSecondsTimer)
         {
-            ElapsedTimer timer = (ElapsedTimer) this.presenter;
+            ElapsedTimer timer = (ElapsedTimer) this.timer;
             // In seconds mode both values are truncated to whole seconds, so the difference is a
             // whole number of seconds.
             TimeSpan now = UiHelpers.TruncateToSeconds(timer.GetElapsed());
-            TimeSpan sub = UiHelpers.TruncateToSeconds((TimeSpan) timer.GetState());
+            TimeSpan sub = UiHelpers.TruncateToSeconds((TimeSpan) timer.GetRoundStart());
             TimeSpan elapsed = now - sub;
 
             return new ValueTuple<object, object>(now, elapsed);
         }
         else if (Timer.Config.RadUseMicroTimer)
         {
-            MicroTimerControl timer = (MicroTimerControl) this.presenter;
+            MicroTimerControl timer = (MicroTimerControl) this.timer;
 
             long now = timer.GetTicks();
-            long sub = (long)timer.GetState();
+            long sub = (long)timer.GetRoundStart();
             long elapsed = now - sub;
 
             return new ValueTuple<object, object>(now, elapsed);
@@ -251,7 +251,7 @@ public sealed partial class AppController
 
     private void OnViewFormClosed(object sender, EventArgs e)
     {
-        this.presenter?.Dispose();
+        this.timer?.Dispose();
         if (this.globalHotkeyManager != null)
         {
             this.globalHotkeyManager.RemovePressedHandler(new HotkeyMonitor.PressedHandler(this.OnGlobalHotkey));
@@ -350,27 +350,27 @@ public sealed partial class AppController
         // Reset is the only way back to Zero.
         if (this.GetTimerState() == PlaybackState.Zero)
         {
-            this.presenter.ExecuteWithFlag(false);
+            this.timer.Start(false);
             this.SetTimerState(PlaybackState.Running);
             this.PlaySound(StringResources.DecodeString(633380312));
         }
         else if (this.GetTimerState() == PlaybackState.Running)
         {
-            this.presenter.Execute();
+            this.timer.Pause();
             this.SetTimerState(PlaybackState.Paused);
             this.PlaySound(StringResources.DecodeString(633379387));
         }
         else if (this.GetTimerState() == PlaybackState.Paused)
         {
             // With timer-sub on, a split taken while paused clears the stored mark on resume;
-            // SetActive(false) makes this happen only once.
-            if (Timer.Config.CkUseTimerSub && this.presenter.IsActive())
+            // SetRoundPending(false) makes this happen only once.
+            if (Timer.Config.CkUseTimerSub && this.timer.IsRoundPending())
             {
-                this.presenter.ExecuteWith(null);
-                this.presenter.SetActive(false);
+                this.timer.MarkRoundStart(null);
+                this.timer.SetRoundPending(false);
             }
 
-            this.presenter.Pause();
+            this.timer.Resume();
 
             this.SetTimerState(PlaybackState.Running);
             this.PlaySound(StringResources.DecodeString(633380312));
@@ -392,11 +392,11 @@ public sealed partial class AppController
         // not running, it only flags that the mark is cleared on resume.
         if (this.GetTimerState() == PlaybackState.Running)
         {
-            this.presenter.ExecuteWith(time);
+            this.timer.MarkRoundStart(time);
         }
         else
         {
-            this.presenter.SetActive(true);
+            this.timer.SetRoundPending(true);
         }
 
         if (this.view.AddSplit(time, elapsed))
@@ -412,7 +412,7 @@ public sealed partial class AppController
             return;
         }
 
-        this.presenter.Continue();
+        this.timer.Reset();
         this.SetTimerState(PlaybackState.Zero);
         this.PlaySound(StringResources.DecodeString(633379453));
     }

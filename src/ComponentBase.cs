@@ -1,20 +1,21 @@
 using System;
 
 /// <summary>
-/// Abstract base class for components with an active flag, a state and a tag
+/// Abstract base class of the timers, with a round-pending flag, the current round's start and a
+/// tag
 /// </summary>
 public abstract class ComponentBase : IDisposable
 {
-    private bool pcRegistered = false;
-    private object pcState;
+    private bool pcRoundPending = false;
+    private object pcRoundStart;
     private object pcTag;
 
-    public abstract void ExecuteWithFlag(bool abValue);
-    public abstract void Execute();
+    public abstract void Start(bool abSkipLate);
     public abstract void Pause();
-    public abstract void Continue();
+    public abstract void Resume();
+    public abstract void Reset();
     public abstract void Dispose();
-    public abstract void ExecuteWith(object aoData);
+    public abstract void MarkRoundStart(object aoTime);
 
     protected ComponentBase()
     {
@@ -22,26 +23,27 @@ public abstract class ComponentBase : IDisposable
 
     #region Properties
 
-    public bool IsActive()
+    public bool IsRoundPending()
     {
-        return this.pcRegistered;
+        return this.pcRoundPending;
     }
 
     /// <summary>
-    /// Only stores the flag; it does not start or stop anything.
+    /// Set when a round is taken while paused, so that the round's start is marked on resume;
+    /// it only stores the flag.
     /// </summary>
-    public void SetActive(bool aoValue)
+    public void SetRoundPending(bool aoValue)
     {
-        this.pcRegistered = aoValue;
+        this.pcRoundPending = aoValue;
     }
 
-    public object GetState()
+    public object GetRoundStart()
     {
-        return this.pcState;
+        return this.pcRoundStart;
     }
-    public void SetState(object aoValue)
+    public void SetRoundStart(object aoValue)
     {
-        this.pcState = aoValue;
+        this.pcRoundStart = aoValue;
     }
 
 

@@ -10,8 +10,8 @@ public sealed class ElapsedTimer : ComponentBase
     private ElapsedHandler _methodUpdateTime;
     public ElapsedTimer()
     {
-        // State starts at zero so readers see a value before the first start.
-        SetState(new TimeSpan(0, 0, 0));
+        // The round start is zero so readers see a value before the first start.
+        SetRoundStart(new TimeSpan(0, 0, 0));
         this._stopwatch = new System.Diagnostics.Stopwatch();
         this._timer = new WaitRegistration();
         // The period comes from configuration and the first tick waits 1000 ms.
@@ -55,37 +55,38 @@ public sealed class ElapsedTimer : ComponentBase
         return this._stopwatch.Elapsed;
     }
 
-    public override void ExecuteWithFlag(bool stopping = false)
+    public override void Start(bool skipLate = false)
     {
-        // With null, the state is set to the current elapsed time before the clock resumes.
-        this.ExecuteWith(null);
+        // With null, the round start is set to the current elapsed time before the clock resumes.
+        this.MarkRoundStart(null);
         this._stopwatch.Start();
         this._timer.Register();
-        UpdateChange();
-    }
-
-    public override void Execute()
-    {
-        this._stopwatch.Stop();
-        this._timer.Unregister();
         UpdateChange();
     }
 
     public override void Pause()
     {
+        this._stopwatch.Stop();
+        this._timer.Unregister();
+        UpdateChange();
+    }
+
+    public override void Resume()
+    {
         this._stopwatch.Start();
         this._timer.Register();
         UpdateChange();
     }
 
-    public override void Continue()
+    public override void Reset()
     {
         this._stopwatch.Stop();
-        // Continue clears the elapsed time, deactivates the timer and sets the state back to zero.
+        // Reset clears the elapsed time and the round-pending flag and sets the round start back to
+        // zero.
         this._stopwatch.Reset();
         this._timer.Unregister();
-        SetActive(false);
-        SetState(new TimeSpan(0, 0, 0));
+        SetRoundPending(false);
+        SetRoundStart(new TimeSpan(0, 0, 0));
     }
 
     public override void Dispose()
@@ -97,8 +98,8 @@ public sealed class ElapsedTimer : ComponentBase
         this._stopwatch.Reset();
     }
 
-    public override void ExecuteWith(object times = null)
+    public override void MarkRoundStart(object time = null)
     {
-        SetState(times ?? this._stopwatch.Elapsed);
+        SetRoundStart(time ?? this._stopwatch.Elapsed);
     }
 }

@@ -6,7 +6,7 @@ public sealed class MicroTimerControl : ComponentBase
 
     public MicroTimerControl()
     {
-        SetState(0L);
+        SetRoundStart(0L);
         long intervalmicroseconds = Config.NbIntervalMicroTimer;
         // Integer division; an odd interval rounds down, for example 18269 gives 9134.
         long initialdelayms = intervalmicroseconds / 2;
@@ -29,33 +29,33 @@ public sealed class MicroTimerControl : ComponentBase
 
     public bool IsRunning() => mT.IsThreadAlive();
 
-    public override void ExecuteWithFlag(bool condition = false)
+    public override void Start(bool skipLate = false)
     {
-        mT.Start(condition);
-    }
-
-    public override void Execute()
-    {
-        mT.Pause();
+        mT.Start(skipLate);
     }
 
     public override void Pause()
     {
+        mT.Pause();
+    }
+
+    public override void Resume()
+    {
         mT.Resume();
     }
 
-    public override void Continue()
+    public override void Reset()
     {
         mT.RequestStop();
-        SetActive(false);
-        SetState(0L);
+        SetRoundPending(false);
+        SetRoundStart(0L);
     }
 
     public void Clear()
     {
         mT.AbortThread();
-        SetActive(false);
-        SetState(0L);
+        SetRoundPending(false);
+        SetRoundStart(0L);
     }
 
     public override void Dispose()
@@ -63,9 +63,9 @@ public sealed class MicroTimerControl : ComponentBase
         Clear();
     }
 
-    public override void ExecuteWith(object NonTimerSource = null)
+    public override void MarkRoundStart(object time = null)
     {
-        // When no source is given, the state is the tick loop's current clock ticks.
-        SetState(NonTimerSource ?? mT.GetClockTicks());
+        // When no time is given, the round start is the tick loop's current clock ticks.
+        SetRoundStart(time ?? mT.GetClockTicks());
     }
 }

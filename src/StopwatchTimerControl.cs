@@ -14,7 +14,7 @@ public sealed class StopwatchTimerControl : ComponentBase
 
     public StopwatchTimerControl()
     {
-        SetState(TimeSpan.Zero);
+        SetRoundStart(TimeSpan.Zero);
         sw = new Stopwatch();
         mt = new WaitRegistration();
         mt.SetPeriod(Config.NbIntervalTimer);
@@ -75,11 +75,11 @@ public sealed class StopwatchTimerControl : ComponentBase
         return sw.Elapsed;
     }
 
-    public override void ExecuteWithFlag(bool condition = false)
+    public override void Start(bool skipLate = false)
     {
-        // The state is captured before the stopwatch starts, so it holds the elapsed time as it
+        // The round start is marked before the stopwatch starts, so it holds the elapsed time as it
         // was before this run.
-        ExecuteWith((object)null);
+        MarkRoundStart((object)null);
         sw.Start();
         mt.Register();
         // An immediate callback lets subscribers see the current time without waiting for the
@@ -87,28 +87,28 @@ public sealed class StopwatchTimerControl : ComponentBase
         CallCallback();
     }
 
-    public override void Execute()
+    public override void Pause()
     {
         sw.Stop();
         mt.Unregister();
         CallCallback();
     }
 
-    public override void Pause()
+    public override void Resume()
     {
         sw.Start();
         mt.Register();
         CallCallback();
     }
 
-    public override void Continue()
+    public override void Reset()
     {
         sw.Stop();
         // Reset zeroes the elapsed time; Stop alone would keep the accumulated value.
         sw.Reset();
         mt.Unregister();
-        SetActive(false);
-        SetState(TimeSpan.FromMilliseconds(0));
+        SetRoundPending(false);
+        SetRoundStart(TimeSpan.FromMilliseconds(0));
     }
 
     public override void Dispose()
@@ -119,8 +119,8 @@ public sealed class StopwatchTimerControl : ComponentBase
         sw.Reset();
     }
 
-    public override void ExecuteWith(object NonTimerSource = null)
+    public override void MarkRoundStart(object time = null)
     {
-        SetState(NonTimerSource ?? sw.Elapsed);
+        SetRoundStart(time ?? sw.Elapsed);
     }
 }

@@ -6,8 +6,7 @@ using Xunit;
 public class TimerTests
 {
     /// <summary>
-    /// Each timer kind used as AppController uses it: ExecuteWithFlag starts, Execute pauses,
-    /// Pause resumes and Continue resets.
+    /// Each timer kind used as AppController uses it: start, pause, resume and reset.
     /// </summary>
     [Theory]
     [InlineData("15ms")]
@@ -42,25 +41,25 @@ public class TimerTests
 
         try
         {
-            timer.ExecuteWithFlag(false);
+            timer.Start(false);
             Thread.Sleep(400);
             double running = elapsedMs();
             Assert.InRange(running, 300, 2000);
             // Beyond the one tick each start raises at once, the native or thread ticks arrive.
             Assert.True(ticks >= 3, "ticks: " + ticks);
 
-            timer.Execute();
+            timer.Pause();
             double paused = elapsedMs();
             int pausedTicks = ticks;
             Thread.Sleep(200);
             Assert.Equal(paused, elapsedMs());
             Assert.InRange(ticks, pausedTicks, pausedTicks + 1);
 
-            timer.Pause();
+            timer.Resume();
             Thread.Sleep(200);
             Assert.True(elapsedMs() > paused + 100);
 
-            timer.Continue();
+            timer.Reset();
             Thread.Sleep(50);
             Assert.Equal(0, elapsedMs());
         }
