@@ -99,14 +99,14 @@ public sealed partial class AppController
     {
         foreach (PipeServer client in this.pipeClients)
         {
-            // Each pipe's connected, disconnected and closed events are mapped to start/pause,
-            // split and reset; the removals must match the additions below.
-            client.RemoveConnectedListener(new EventHandler(OnStartPauseButtonClick));
-            client.RemoveDisconnectedListener(new EventHandler(OnRoundButtonClick));
-            client.RemoveClosedListener(new EventHandler(OnResetButtonClick));
+            // Each pipe's toggle, round and reset commands are mapped to start/pause, split and
+            // reset; the removals must match the additions below.
+            client.RemoveToggleListener(new EventHandler(OnStartPauseButtonClick));
+            client.RemoveRoundListener(new EventHandler(OnRoundButtonClick));
+            client.RemoveResetListener(new EventHandler(OnResetButtonClick));
 
-            client.RemoveRequestHandler(new PipeServer.ResponseProvider(this.GetTimeForNewSplit));
-            client.RemoveResponseHandler(new PipeServer.ResponseProvider(this.GetTimerStateText));
+            client.RemoveTimeProvider(new PipeServer.ResponseProvider(this.GetTimeForNewSplit));
+            client.RemoveStateProvider(new PipeServer.ResponseProvider(this.GetTimerStateText));
             client.Shutdown();
         }
 
@@ -117,12 +117,12 @@ public sealed partial class AppController
             for (int i = 1; i <= Timer.Config.NbPipeClientsAmount; i++)
             {
                 PipeServer pipe = new PipeServer(view, i);
-                pipe.AddConnectedListener(new EventHandler(OnStartPauseButtonClick));
-                pipe.AddDisconnectedListener(new EventHandler(OnRoundButtonClick));
-                pipe.AddClosedListener(new EventHandler(OnResetButtonClick));
+                pipe.AddToggleListener(new EventHandler(OnStartPauseButtonClick));
+                pipe.AddRoundListener(new EventHandler(OnRoundButtonClick));
+                pipe.AddResetListener(new EventHandler(OnResetButtonClick));
 
-                pipe.AddRequestHandler(new PipeServer.ResponseProvider(this.GetTimeForNewSplit));
-                pipe.AddResponseHandler(new PipeServer.ResponseProvider(this.GetTimerStateText));
+                pipe.AddTimeProvider(new PipeServer.ResponseProvider(this.GetTimeForNewSplit));
+                pipe.AddStateProvider(new PipeServer.ResponseProvider(this.GetTimerStateText));
 
                 this.pipeClients.Add(pipe);
                 pipe.Start();

@@ -19,12 +19,12 @@ public sealed partial class PipeServer
     private string msPipeName = string.Empty;
     private NamedPipeServerStream pcNamedPipeServerStream;
 
-    private EventHandler pmCEH;
-    private EventHandler pcOEH;
-    private EventHandler pcOCEH;
+    private EventHandler pcToggleHandler;
+    private EventHandler pcRoundHandler;
+    private EventHandler pcResetHandler;
 
-    private ResponseProvider mcPipeCallbackError;
-    private ResponseProvider mcPipeCallbackOk;
+    private ResponseProvider mcTimeProvider;
+    private ResponseProvider mcStateProvider;
 
     public PipeServer (MainForm aoControl, int aoInstance)
     {
@@ -35,150 +35,147 @@ public sealed partial class PipeServer
         msPipeName = string.Format("{0}{1}", Timer.Config.TbPipeNamePrefix, miInstance);
     }
 
-    #region Connected
+    #region Toggle
 
     /// <summary>
     /// Lock-free add: the new combined delegate is retried until no other thread has changed the
     /// field in between.
     /// </summary>
-    public void AddConnectedListener (EventHandler aoValue)
+    public void AddToggleListener (EventHandler aoValue)
     {
-        EventHandler lo_oEvent = pmCEH;
+        EventHandler lo_oEvent = pcToggleHandler;
         EventHandler lo_oTmp;
         do
         {
             lo_oTmp = lo_oEvent;
             EventHandler lo_oVal = (EventHandler)EventHandler.Combine(lo_oTmp, aoValue);
-            lo_oEvent = Interlocked.CompareExchange<EventHandler>(ref pmCEH, lo_oVal, lo_oTmp);
+            lo_oEvent = Interlocked.CompareExchange<EventHandler>(ref pcToggleHandler, lo_oVal, lo_oTmp);
 
         } while (lo_oEvent != lo_oTmp);
     }
 
-    public void RemoveConnectedListener (EventHandler aoValue)
+    public void RemoveToggleListener (EventHandler aoValue)
     {
-        EventHandler lo_oEvent = pmCEH;
+        EventHandler lo_oEvent = pcToggleHandler;
         EventHandler lo_oTmp;
         do
         {
             lo_oTmp = lo_oEvent;
             EventHandler lo_oVal = (EventHandler)EventHandler.Remove(lo_oTmp, aoValue);
-            lo_oEvent = Interlocked.CompareExchange<EventHandler>(ref pmCEH, lo_oVal, lo_oTmp);
+            lo_oEvent = Interlocked.CompareExchange<EventHandler>(ref pcToggleHandler, lo_oVal, lo_oTmp);
         } while (lo_oEvent != lo_oTmp);
     }
 
-    #endregion Connected
+    #endregion Toggle
 
-    #region Disconnected
+    #region Round
 
-    public void AddDisconnectedListener (EventHandler aoValue)
+    public void AddRoundListener (EventHandler aoValue)
     {
-        EventHandler lo_oEvent = pcOEH;
+        EventHandler lo_oEvent = pcRoundHandler;
         EventHandler lo_oTmp;
         do
         {
             lo_oTmp = lo_oEvent;
             EventHandler lo_oVal = (EventHandler)EventHandler.Combine(lo_oTmp, aoValue);
-            lo_oEvent = Interlocked.CompareExchange<EventHandler>(ref pcOEH, lo_oVal, lo_oTmp);
+            lo_oEvent = Interlocked.CompareExchange<EventHandler>(ref pcRoundHandler, lo_oVal, lo_oTmp);
         } while (lo_oEvent != lo_oTmp);
     }
 
-    public void RemoveDisconnectedListener (EventHandler aoValue)
+    public void RemoveRoundListener (EventHandler aoValue)
     {
-        EventHandler lo_oEvent = pcOEH;
+        EventHandler lo_oEvent = pcRoundHandler;
         EventHandler lo_oTmp;
         do
         {
             lo_oTmp = lo_oEvent;
             EventHandler lo_oVal = (EventHandler)EventHandler.Remove(lo_oTmp, aoValue);
-            lo_oEvent = Interlocked.CompareExchange<EventHandler>(ref pcOEH, lo_oVal, lo_oTmp);
+            lo_oEvent = Interlocked.CompareExchange<EventHandler>(ref pcRoundHandler, lo_oVal, lo_oTmp);
 
         } while (lo_oEvent != lo_oTmp);
     }
 
-    #endregion Disconnected
+    #endregion Round
 
-    #region Closed
+    #region Reset
 
-    public void AddClosedListener (EventHandler aoValue)
+    public void AddResetListener (EventHandler aoValue)
     {
-        EventHandler lo_oEvent = pcOCEH;
+        EventHandler lo_oEvent = pcResetHandler;
         EventHandler lo_oTmp;
         do
         {
             lo_oTmp = lo_oEvent;
             EventHandler lo_oVal = (EventHandler)EventHandler.Combine(lo_oTmp, aoValue);
-            lo_oEvent = Interlocked.CompareExchange<EventHandler>(ref pcOCEH, lo_oVal, lo_oTmp);
+            lo_oEvent = Interlocked.CompareExchange<EventHandler>(ref pcResetHandler, lo_oVal, lo_oTmp);
 
         } while (lo_oEvent != lo_oTmp);
     }
 
-    public void RemoveClosedListener (EventHandler aoValue)
+    public void RemoveResetListener (EventHandler aoValue)
     {
-        EventHandler lo_oEvent = pcOCEH;
+        EventHandler lo_oEvent = pcResetHandler;
         EventHandler lo_oTmp;
         do
         {
             lo_oTmp = lo_oEvent;
             EventHandler lo_oVal = (EventHandler)EventHandler.Remove(lo_oTmp, aoValue);
-            lo_oEvent = Interlocked.CompareExchange<EventHandler>(ref pcOCEH, lo_oVal, lo_oTmp);
+            lo_oEvent = Interlocked.CompareExchange<EventHandler>(ref pcResetHandler, lo_oVal, lo_oTmp);
         } while (lo_oEvent != lo_oTmp);
     }
 
-    #endregion Closed
+    #endregion Reset
 
     #region PassThrough
 
-    /// <summary>
-    /// Despite the field name, this list holds the request handlers.
-    /// </summary>
-    public void AddRequestHandler (ResponseProvider aoValue)
+    public void AddTimeProvider (ResponseProvider aoValue)
     {
-        ResponseProvider lo_oEvent = mcPipeCallbackError;
+        ResponseProvider lo_oEvent = mcTimeProvider;
         ResponseProvider lo_oTmp;
         do
         {
             lo_oTmp = lo_oEvent;
             ResponseProvider lo_oVal = (ResponseProvider)Delegate.Combine(lo_oTmp, aoValue);
-            lo_oEvent = Interlocked.CompareExchange<ResponseProvider>(ref mcPipeCallbackError, lo_oVal, lo_oTmp);
+            lo_oEvent = Interlocked.CompareExchange<ResponseProvider>(ref mcTimeProvider, lo_oVal, lo_oTmp);
 
         } while (lo_oEvent != lo_oTmp);
     }
 
-    public void RemoveRequestHandler (ResponseProvider aoValue)
+    public void RemoveTimeProvider (ResponseProvider aoValue)
     {
-        ResponseProvider lo_oEvent = mcPipeCallbackError;
+        ResponseProvider lo_oEvent = mcTimeProvider;
         ResponseProvider lo_oTmp;
         do
         {
             lo_oTmp = lo_oEvent;
             ResponseProvider lo_oVal = (ResponseProvider)Delegate.Remove(lo_oTmp, aoValue);
-            lo_oEvent = Interlocked.CompareExchange<ResponseProvider>(ref mcPipeCallbackError, lo_oVal, lo_oTmp);
+            lo_oEvent = Interlocked.CompareExchange<ResponseProvider>(ref mcTimeProvider, lo_oVal, lo_oTmp);
 
         } while (lo_oEvent != lo_oTmp);
     }
 
-    public void AddResponseHandler (ResponseProvider aoValue)
+    public void AddStateProvider (ResponseProvider aoValue)
     {
-        ResponseProvider lo_oEvent = mcPipeCallbackOk;
+        ResponseProvider lo_oEvent = mcStateProvider;
         ResponseProvider lo_oTmp;
         do
         {
             lo_oTmp = lo_oEvent;
             ResponseProvider lo_oVal = (ResponseProvider)Delegate.Combine(lo_oTmp, aoValue);
-            lo_oEvent = Interlocked.CompareExchange<ResponseProvider>(ref mcPipeCallbackOk, lo_oVal, lo_oTmp);
+            lo_oEvent = Interlocked.CompareExchange<ResponseProvider>(ref mcStateProvider, lo_oVal, lo_oTmp);
 
         } while (lo_oEvent != lo_oTmp);
     }
 
-    public void RemoveResponseHandler (ResponseProvider aoValue)
+    public void RemoveStateProvider (ResponseProvider aoValue)
     {
-        ResponseProvider lo_oEvent = mcPipeCallbackOk;
+        ResponseProvider lo_oEvent = mcStateProvider;
         ResponseProvider lo_oTmp;
         do
         {
             lo_oTmp = lo_oEvent;
             ResponseProvider lo_oVal = (ResponseProvider)Delegate.Remove(lo_oTmp, aoValue);
-            lo_oEvent = Interlocked.CompareExchange<ResponseProvider>(ref mcPipeCallbackOk, lo_oVal, lo_oTmp);
+            lo_oEvent = Interlocked.CompareExchange<ResponseProvider>(ref mcStateProvider, lo_oVal, lo_oTmp);
 
         } while (lo_oEvent != lo_oTmp);
     }
@@ -366,19 +363,19 @@ public sealed partial class PipeServer
             switch (line.Trim().ToLowerInvariant())
             {
                 case "toggle":
-                    loServer.pmCEH?.Invoke(loServer, EventArgs.Empty);
+                    loServer.pcToggleHandler?.Invoke(loServer, EventArgs.Empty);
                     break;
                 case "round":
-                    loServer.pcOEH?.Invoke(loServer, EventArgs.Empty);
+                    loServer.pcRoundHandler?.Invoke(loServer, EventArgs.Empty);
                     break;
                 case "reset":
-                    loServer.pcOCEH?.Invoke(loServer, EventArgs.Empty);
+                    loServer.pcResetHandler?.Invoke(loServer, EventArgs.Empty);
                     break;
                 case "time":
-                    Answer(loServer.mcPipeCallbackError);
+                    Answer(loServer.mcTimeProvider);
                     break;
                 case "state":
-                    Answer(loServer.mcPipeCallbackOk);
+                    Answer(loServer.mcStateProvider);
                     break;
             }
         }
