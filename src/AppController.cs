@@ -340,7 +340,7 @@ public sealed partial class AppController
     {
         if (Timer.Config.CkAllowSounds)
         {
-            this.audioManager.ReleaseEntryAsync(sound);
+            this.audioManager.PlayAsync(sound);
         }
     }
 

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 [ComImport]
 [Guid("56A868B1-0AD4-11CE-B03A-0020AF0BA770")]
-public interface IBrowserControl
+public interface IMediaControl
 {
     /// <summary>
     /// ComImport members carry InternalCall so the runtime supplies their bodies; declaration order
@@ -11,11 +11,11 @@ public interface IBrowserControl
     /// </summary>
     [MethodImpl(MethodImplOptions.InternalCall)]
     [DispId(1610743808)]
-    void Refresh();
+    void Run();
 
     /// <summary>
     /// Placeholder that keeps later members at their vtable positions; removing or reordering it
-    /// would shift Stop and Navigate onto the wrong native entries.
+    /// would shift Stop and RenderFile onto the wrong native entries.
     /// </summary>
     [DispId(1610743809)]
     void ReservedSlot1();
@@ -29,15 +29,15 @@ public interface IBrowserControl
 
     [MethodImpl(MethodImplOptions.InternalCall)]
     [DispId(1610743812)]
-    void Navigate([In] [MarshalAs(UnmanagedType.BStr)] string url);
+    void RenderFile([In] [MarshalAs(UnmanagedType.BStr)] string fileName);
 }
 
 [ComImport]
 [Guid("56A868B3-0AD4-11CE-B03A-0020AF0BA770")]
-public interface IWindowLevel
+public interface IBasicAudio
 {
     [DispId(1610743808)]
-    int Level
+    int Volume
     {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1610743808)]
@@ -51,13 +51,13 @@ public interface IWindowLevel
 
 [ComImport]
 [Guid("56A868B2-0AD4-11CE-B03A-0020AF0BA770")]
-public interface IZoomable
+public interface IMediaPosition
 {
     [DispId(1610743808)]
     void ReservedSlot1();
 
     [DispId(1610743809)]
-    double Zoom
+    double CurrentPosition
     {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1610743809)]
@@ -71,11 +71,11 @@ public interface IZoomable
 
 /// <summary>
 /// The COM filter graph that plays a sound; created through COM from its class id and used
-/// through IBrowserControl, IWindowLevel and IZoomable.
+/// through IMediaControl, IBasicAudio and IMediaPosition.
 /// </summary>
 [ComImport]
 [Guid("56A868B1-0AD4-11CE-B03A-0020AF0BA770")]
-public interface ComFilter : IBrowserControl
+public interface FilgraphManager : IMediaControl
 {
 }
 

@@ -14,26 +14,26 @@ public sealed class VolumeController
     }
 
 
-    public void AddEntry(string volumeKey, string musicFilePath, int volumeLevel)
+    public void AddEntry(string soundKey, string musicFilePath, int volumeLevel)
     {
         try
         {
             // A missing file or a duplicate key adds nothing, so the earlier entry stays in effect,
             // and any failure while creating the player is swallowed.
-            if (File.Exists(musicFilePath) == true && _mediaPlayers.ContainsKey(volumeKey) == false)
+            if (File.Exists(musicFilePath) == true && _mediaPlayers.ContainsKey(soundKey) == false)
             {
-                ComFilter wmp = (ComFilter)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid(StringResources.DecodeString(633373770))));
-                ((IBrowserControl)wmp).Navigate(musicFilePath);
-                IWindowLevel controls = wmp as IWindowLevel;
-                IBrowserControl browser = wmp;
-                IZoomable player4 = wmp as IZoomable;
-                SetVolumeLevel(ref controls, volumeLevel);
-                _mediaPlayers.Add(volumeKey, new TimerServices()
+                FilgraphManager graph = (FilgraphManager)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid(StringResources.DecodeString(633373770))));
+                graph.RenderFile(musicFilePath);
+                IBasicAudio audio = graph as IBasicAudio;
+                IMediaControl control = graph;
+                IMediaPosition position = graph as IMediaPosition;
+                SetVolumeLevel(ref audio, volumeLevel);
+                _mediaPlayers.Add(soundKey, new TimerServices()
                 {
-                    Engine = wmp,
-                    Logger = controls,
-                    Settings = browser,
-                    Hotkeys = player4
+                    Graph = graph,
+                    Audio = audio,
+                    Control = control,
+                    Position = position
                 });
             }
         }
@@ -43,7 +43,7 @@ public sealed class VolumeController
         }
     }
 
-    private void SetVolumeLevel(ref IWindowLevel controls, int volumeLevel)
+    private void SetVolumeLevel(ref IBasicAudio audio, int volumeLevel)
     {
         try
         {
@@ -51,14 +51,13 @@ public sealed class VolumeController
             // negative ratio has no usable value.
             if (volumeLevel <= 0)
             {
-                controls.Level = -10000;
+                audio.Volume = -10000;
             }
             else
             {
                 // Volume maps to a log2 scale times 1000, so 100 gives 0, 50 gives -1000 and 25
                 // gives -2000; values above 100 give positive levels.
-                int wmpVolumeLevel = (int)(1000.0 * Math.Log(volumeLevel / 100.0, 2));
-                controls.Level = wmpVolumeLevel;
+                audio.Volume = (int)(1000.0 * Math.Log(volumeLevel / 100.0, 2));
             }
         }
         catch
@@ -75,10 +74,10 @@ public sealed class VolumeController
             {
                 if (kvp.Value != null)
                 {
-                    if (kvp.Value.Logger != null)
+                    if (kvp.Value.Audio != null)
                     {
-                        // Passing by ref requires Logger to be a field and not a property.
-                        SetVolumeLevel(ref kvp.Value.Logger, volumeLevel);
+                        // Passing by ref requires Audio to be a field and not a property.
+                        SetVolumeLevel(ref kvp.Value.Audio, volumeLevel);
                     }
                 }
             }
@@ -89,29 +88,29 @@ public sealed class VolumeController
         }
     }
 
-    public void ReleaseEntryAsync(string volumeKey)
+    public void PlayAsync(string soundKey)
     {
         // An unknown key is a no-op.
-        if (_mediaPlayers.ContainsKey(volumeKey) == false)
+        if (_mediaPlayers.ContainsKey(soundKey) == false)
         {
             return;
         }
 
         try
         {
-            KeyValuePair<string, TimerServices> wmp = _mediaPlayers.FirstOrDefault(_mediaPlayer => _mediaPlayer.Key == volumeKey);
-            if (wmp.Value != null)
+            KeyValuePair<string, TimerServices> entry = _mediaPlayers.FirstOrDefault(_mediaPlayer => _mediaPlayer.Key == soundKey);
+            if (entry.Value != null)
             {
-                // Stop and Refresh run on a pool thread, so this method returns before playback
+                // Stop and Run run on a pool thread, so this method returns before playback
                 // stops. The entry stays in the dictionary for reuse; the player is read once, so a
                 // Clear on another thread cannot null it between the check and the calls.
                 ThreadPool.QueueUserWorkItem(new WaitCallback((state) =>
                 {
-                    IBrowserControl settings = wmp.Value.Settings;
-                    if (settings != null)
+                    IMediaControl control = entry.Value.Control;
+                    if (control != null)
                     {
-                        settings.Stop();
-                        settings.Refresh();
+                        control.Stop();
+                        control.Run();
                     }
                 }));
             }
@@ -130,22 +129,22 @@ public sealed class VolumeController
             {
                 try
                 {
-                    if (kvp.Value.Settings != null)
+                    if (kvp.Value.Control != null)
                     {
-                        kvp.Value.Settings.Stop();
-                        kvp.Value.Settings = null;
+                        kvp.Value.Control.Stop();
+                        kvp.Value.Control = null;
                     }
-                    if (kvp.Value.Hotkeys != null)
+                    if (kvp.Value.Position != null)
                     {
-                        kvp.Value.Hotkeys = null;
+                        kvp.Value.Position = null;
                     }
-                    if (kvp.Value.Logger != null)
+                    if (kvp.Value.Audio != null)
                     {
-                        kvp.Value.Logger = null;
+                        kvp.Value.Audio = null;
                     }
-                    if (kvp.Value.Engine != null)
+                    if (kvp.Value.Graph != null)
                     {
-                        kvp.Value.Engine = null;
+                        kvp.Value.Graph = null;
                     }
                 }
                 catch
@@ -167,11 +166,11 @@ public sealed class VolumeController
 /// </summary>
 public sealed class TimerServices
 {
-    public ComFilter Engine;
+    public FilgraphManager Graph;
     /// <summary>
     /// A field, not a property, because SetAllVolumes passes it by ref.
     /// </summary>
-    public IWindowLevel Logger;
-    public IBrowserControl Settings;
-    public IZoomable Hotkeys;
+    public IBasicAudio Audio;
+    public IMediaControl Control;
+    public IMediaPosition Position;
 }
