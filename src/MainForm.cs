@@ -302,7 +302,7 @@ public sealed class MainForm : Form
         {
             // Given microseconds, the parts are hours, minutes, seconds, milliseconds and
             // microseconds.
-            ValueTuple<long, long, long, long, long> parts = UiHelpers.SplitMilliseconds((long)value);
+            ValueTuple<long, long, long, long, long> parts = UiHelpers.SplitMicroseconds((long)value);
             return string.Format(CultureInfo.InvariantCulture, "{0:00}:{1:00}:{2:00}.{3:000}", parts.Item1, parts.Item2, parts.Item3, parts.Item4);
         }
 

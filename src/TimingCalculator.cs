@@ -14,9 +14,9 @@ public sealed class TimingCalculator
     // Store all times and strings generated
     private BindingList<ResultEntry> pcRoundTimes = new BindingList<ResultEntry>();
     /// <summary>
-    /// Index of the chosen entry in the result list; -1 means none is selected.
+    /// Index of the settings dialog's tab that was open last; -1 means none yet.
     /// </summary>
-    public int SelectedIndex = -1;
+    public int SettingsTabIndex = -1;
 
     /// <summary>
     /// Private so that the single shared instance below is the only one created.
@@ -85,28 +85,21 @@ public sealed class TimingCalculator
     }
 
     /// <summary>
-    /// Picks the format of the active timer mode, fills the evaluator variables from aoParm1 and,
-    /// when the second timer is on, from aoParm2, then returns the evaluated text. If several mode
-    /// flags are set, the last matching block below wins; if none is set, the format stays null.
+    /// Picks the format of the active timer mode, fills the evaluator variables from aoTime and,
+    /// when the second timer is on, from aoRoundTime, then returns the evaluated text. If several
+    /// mode flags are set, the last matching block below wins; if none is set, the format stays
+    /// null.
     /// </summary>
-    public string EvaluateTimings(ref object aoParm1, ref object aoParm2, ref int alRunNumber)
+    public string EvaluateTimings(ref object aoTime, ref object aoRoundTime, ref int alRunNumber)
     {
         string lsFormat = null;
-        // High-resolution mode: aoParm1 must be a boxed Int64, otherwise the cast throws
+        // High-resolution mode: aoTime must be a boxed Int64, otherwise the cast throws
         // InvalidCastException.
         if (Timer.Config.RadUseMicroTimer)
         {
             lsFormat = Timer.Config.TbHighResTimerString;
-            Int64 llTimerValue = (Int64)aoParm1;
-            ValueTuple<long, long, long, long, long> laParts = UiHelpers.SplitMilliseconds(llTimerValue);
-
-            // The names of these helpers do not match the variables they feed (for example
-            // NanosToMillis feeds TotalSec); keep the pairs as they are, because saved formats
-            // depend on the values.
-            var lsngHours2 = UiHelpers.MillisToHours(llTimerValue);
-            var lsngMinutes2 = UiHelpers.MillisToMinutes(llTimerValue);
-            var lsngSeconds2 = UiHelpers.NanosToMillis(llTimerValue);
-            var lsngmSeconds2 = UiHelpers.MillisToSeconds(llTimerValue);
+            Int64 llTimerValue = (Int64)aoTime;
+            ValueTuple<long, long, long, long, long> laParts = UiHelpers.SplitMicroseconds(llTimerValue);
 
             Dictionary<string, object> laExpVar = new Dictionary<string, object>
             {
@@ -116,22 +109,22 @@ public sealed class TimingCalculator
                 { "CurMinMS", laParts.Item4 },
                 { "CurMinStick", laParts.Item5 },
 
-                { "CurMinTotalHr", lsngHours2 },
-                { "CurMinTotalMin", lsngMinutes2 },
-                { "CurMinTotalSec", lsngSeconds2 },
-                { "CurMinTotalMS", lsngmSeconds2 },
+                { "CurMinTotalHr", UiHelpers.MicrosToHours(llTimerValue) },
+                { "CurMinTotalMin", UiHelpers.MicrosToMinutes(llTimerValue) },
+                { "CurMinTotalSec", UiHelpers.MicrosToSeconds(llTimerValue) },
+                { "CurMinTotalMS", UiHelpers.MicrosToMilliseconds(llTimerValue) },
                 { "CurMinRaw", llTimerValue },
                 { "RunCount", alRunNumber },
             };
 
             // A second value switches to the two-value format, so that format may also use the *2
             // variables.
-            if (Timer.Config.CkUseTimerSub && aoParm2 != null)
+            if (Timer.Config.CkUseTimerSub && aoRoundTime != null)
             {
                 lsFormat = Timer.Config.TbHighResTimer2String;
-                Int64 llTimerValue2 = (Int64)aoParm2;
+                Int64 llTimerValue2 = (Int64)aoRoundTime;
 
-                ValueTuple<long, long, long, long, long> laParts2 = UiHelpers.SplitMilliseconds(llTimerValue2);
+                ValueTuple<long, long, long, long, long> laParts2 = UiHelpers.SplitMicroseconds(llTimerValue2);
 
                 foreach (var item in new Dictionary<string, object>
                     {
@@ -140,10 +133,10 @@ public sealed class TimingCalculator
                         { "CurMinSec2", laParts2.Item3 },
                         { "CurMinMS2", laParts2.Item4 },
                         { "CurMinStick2", laParts2.Item5 },
-                        { "CurMinTotalHr2", UiHelpers.MillisToHours(llTimerValue2) },
-                        { "CurMinTotalMin2", UiHelpers.MillisToMinutes(llTimerValue2) },
-                        { "CurMinTotalSec2", UiHelpers.NanosToMillis(llTimerValue2) },
-                        { "CurMinTotalMS2", UiHelpers.MillisToSeconds(llTimerValue2) },
+                        { "CurMinTotalHr2", UiHelpers.MicrosToHours(llTimerValue2) },
+                        { "CurMinTotalMin2", UiHelpers.MicrosToMinutes(llTimerValue2) },
+                        { "CurMinTotalSec2", UiHelpers.MicrosToSeconds(llTimerValue2) },
+                        { "CurMinTotalMS2", UiHelpers.MicrosToMilliseconds(llTimerValue2) },
                         { "CurMinRaw2", llTimerValue2 },
                     })
                 {
@@ -156,12 +149,12 @@ public sealed class TimingCalculator
             pcExpressionEvaluator.Variables = laExpVar;
         }
 
-        // Standard mode: aoParm1 must be a boxed TimeSpan.
+        // Standard mode: aoTime must be a boxed TimeSpan.
         if (Timer.Config.RadUseTimer)
         {
             lsFormat = Timer.Config.TbRoundTimeString;
             // Days are folded into the hours: 1 day 2 h gives CurMinHour = 26.
-            TimeSpan lsTimeSpanValue = (TimeSpan)aoParm1;
+            TimeSpan lsTimeSpanValue = (TimeSpan)aoTime;
             // Standard mode defines no CurMinStick or CurMinRaw, so a format that uses them fails
             // here.
             Dictionary<string, object> laExpVar = new Dictionary<string, object>
@@ -177,10 +170,10 @@ public sealed class TimingCalculator
                 { "RunCount", alRunNumber }
             };
 
-            if (Timer.Config.CkUseTimerSub && aoParm2 != null)
+            if (Timer.Config.CkUseTimerSub && aoRoundTime != null)
             {
                 lsFormat = Timer.Config.TbRoundTime2String;
-                TimeSpan lsTimeSpanValue2 = (TimeSpan)aoParm2;
+                TimeSpan lsTimeSpanValue2 = (TimeSpan)aoRoundTime;
                 foreach (var item in new Dictionary<string, object>
                     {
                         { "CurMinHour2", (lsTimeSpanValue2.Days * 24 + lsTimeSpanValue2.Hours) },
@@ -204,7 +197,7 @@ public sealed class TimingCalculator
         if (Timer.Config.RadUseSecondsTimer)
         {
             lsFormat = Timer.Config.TbLowResTimerString;
-            TimeSpan lsTimeSpanValue = (TimeSpan)aoParm1;
+            TimeSpan lsTimeSpanValue = (TimeSpan)aoTime;
             Dictionary<string, object> laExpVar = new Dictionary<string, object>
             {
                 { "CurMinHour", (lsTimeSpanValue.Days * 24 + lsTimeSpanValue.Hours) },
@@ -216,10 +209,10 @@ public sealed class TimingCalculator
                 { "RunCount", alRunNumber }
             };
 
-            if (Timer.Config.CkUseTimerSub && aoParm2 != null)
+            if (Timer.Config.CkUseTimerSub && aoRoundTime != null)
             {
                 lsFormat = Timer.Config.TbLowResTimer2String;
-                TimeSpan lsTimeSpanValue2 = (TimeSpan)aoParm2;
+                TimeSpan lsTimeSpanValue2 = (TimeSpan)aoRoundTime;
                 foreach (var item in new Dictionary<string, object>
                     {
                         { "CurMinHour2", (lsTimeSpanValue2.Days * 24 + lsTimeSpanValue2.Hours) },

@@ -189,39 +189,39 @@ public static partial class UiHelpers
         }
     }
 
-    public static void SeekOnMouseEvent(SliderControl ArduinoSlider, MouseEventArgs e)
+    public static void SeekOnMouseEvent(SliderControl slider, MouseEventArgs e)
     {
-        ArduinoSlider.SetValue(ArduinoSlider.GetValueAtX(e.X));
+        slider.SetValue(slider.GetValueAtX(e.X));
     }
 
-    public static (long days, long hours, long minutes, long seconds, long milliseconds) SplitMilliseconds(long ticks)
+    public static (long hours, long minutes, long seconds, long milliseconds, long microseconds) SplitMicroseconds(long total)
     {
-        long milliseconds = (ticks % 1000);
-        long seconds = ((ticks / 1000) % 1000);
-        long minutes = (((ticks / 1000) - seconds) / 1000) % 60;
-        long hours = ((((ticks / 1000) - seconds) / 1000) - minutes) / 60 % 60;
-        long days = (((((ticks / 1000) - seconds) / 1000) - minutes) / 60 - hours) / 60;
-        return (days, hours, minutes, seconds, milliseconds);
+        long microseconds = (total % 1000);
+        long milliseconds = ((total / 1000) % 1000);
+        long seconds = (((total / 1000) - milliseconds) / 1000) % 60;
+        long minutes = ((((total / 1000) - milliseconds) / 1000) - seconds) / 60 % 60;
+        long hours = (((((total / 1000) - milliseconds) / 1000) - seconds) / 60 - minutes) / 60;
+        return (hours, minutes, seconds, milliseconds, microseconds);
     }
 
-    public static double MillisToHours(long ticks)
+    public static double MicrosToHours(long microseconds)
     {
-        return ticks / 3600000000d;
+        return microseconds / 3600000000d;
     }
 
-    public static double MillisToMinutes(long ticks)
+    public static double MicrosToMinutes(long microseconds)
     {
-        return ticks / 60000000d;
+        return microseconds / 60000000d;
     }
 
-    public static double NanosToMillis(long ticks)
+    public static double MicrosToSeconds(long microseconds)
     {
-        return ticks / 1000000d;
+        return microseconds / 1000000d;
     }
 
-    public static double MillisToSeconds(long ticks)
+    public static double MicrosToMilliseconds(long microseconds)
     {
-        return ticks / 1000d;
+        return microseconds / 1000d;
     }
 
     public static bool IsControlKey(Keys e)

@@ -172,7 +172,7 @@ namespace Timer.Views
         private void SettingsForm_Load(object sender, EventArgs e)
         {
             // do those before event
-            int savedTabIndex = TimingCalculator.GetInstance().SelectedIndex;
+            int savedTabIndex = TimingCalculator.GetInstance().SettingsTabIndex;
             if (savedTabIndex >= 0) TabSettings.SelectedIndex = savedTabIndex;
 
             LoadSettings?.Invoke(sender, e);
@@ -228,7 +228,7 @@ namespace Timer.Views
 
             // Remembers the open tab for the next time the dialog is shown; this runs only once
             // closing has been confirmed.
-            TimingCalculator.GetInstance().SelectedIndex = TabSettings.SelectedIndex;
+            TimingCalculator.GetInstance().SettingsTabIndex = TabSettings.SelectedIndex;
 
             UiHelpers.FieldCache.Clear(this);
         }
