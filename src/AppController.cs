@@ -149,7 +149,7 @@ public sealed partial class AppController
 
             if (this.timer is MicroTimerControl)
             {
-                ((MicroTimerControl) this.timer).SetOffset(new TickLoop.TickEventHandler(this.OnTimerTick));
+                ((MicroTimerControl) this.timer).RemoveTickHandler(new TickLoop.TickEventHandler(this.OnTimerTick));
             }
 
             this.timer.Dispose();
@@ -170,16 +170,16 @@ public sealed partial class AppController
         if (Timer.Config.RadUseMicroTimer)
         {
             this.timer = new MicroTimerControl();
-            ((MicroTimerControl) this.timer).SetInterval(new TickLoop.TickEventHandler(this.OnTimerTick));
+            ((MicroTimerControl) this.timer).AddTickHandler(new TickLoop.TickEventHandler(this.OnTimerTick));
         }
     }
 
-    private void OnTimerTick(object sender, ElapsedEventArgs3 e)
+    private void OnTimerTick(object sender, StopwatchTimerEventArgs e)
     {
         this.RefreshTimer();
     }
 
-    private void OnTimerTick(object sender, ElapsedEventArgs2 e)
+    private void OnTimerTick(object sender, ElapsedTimerEventArgs e)
     {
         this.RefreshTimer();
     }

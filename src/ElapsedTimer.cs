@@ -4,7 +4,7 @@ using Timer;
 
 public sealed class ElapsedTimer : ComponentBase
 {
-    public delegate void ElapsedHandler(object sender, ElapsedEventArgs2 e);
+    public delegate void ElapsedHandler(object sender, ElapsedTimerEventArgs e);
     private System.Diagnostics.Stopwatch _stopwatch;
     private WaitRegistration _timer;
     private ElapsedHandler _methodUpdateTime;
@@ -17,7 +17,7 @@ public sealed class ElapsedTimer : ComponentBase
         // The period comes from configuration and the first tick waits 1000 ms.
         _timer.SetPeriod(Config.NbIntervalSecondsTimer);
         _timer.SetDueTime(1000);
-        _timer.AddCompletedHandler(timer_Tick);
+        _timer.AddTickHandler(timer_Tick);
     }
 
     public void AddElapsed(ElapsedHandler f)
@@ -42,7 +42,7 @@ public sealed class ElapsedTimer : ComponentBase
         ElapsedHandler handler = _methodUpdateTime;
         if (handler != null)
         {
-            var args = new ElapsedEventArgs2();
+            var args = new ElapsedTimerEventArgs();
             args.SetElapsed(_stopwatch.Elapsed);
             // Subscribers get a null sender.
             handler(null, args);
@@ -93,7 +93,7 @@ public sealed class ElapsedTimer : ComponentBase
     {
         this._timer.Unregister();
         // The handler is detached before disposal so no tick reaches a disposed instance.
-        this._timer.RemoveCompletedHandler(timer_Tick);
+        this._timer.RemoveTickHandler(timer_Tick);
         this._timer.Dispose();
         this._stopwatch.Reset();
     }

@@ -9,20 +9,20 @@ public sealed class MicroTimerControl : ComponentBase
         SetRoundStart(0L);
         long intervalmicroseconds = Config.NbIntervalMicroTimer;
         // Integer division; an odd interval rounds down, for example 18269 gives 9134.
-        long initialdelayms = intervalmicroseconds / 2;
+        long firstTickMicroseconds = intervalmicroseconds / 2;
         mT = new TickLoop();
-        mT.SetElapsedTicks(intervalmicroseconds);
-        mT.SetTargetInterval(initialdelayms);
+        mT.SetInterval(intervalmicroseconds);
+        mT.SetFirstTick(firstTickMicroseconds);
     }
 
     public long GetTicks() => mT.GetClockTicks();
 
-    public void SetInterval(TickLoop.TickEventHandler handler)
+    public void AddTickHandler(TickLoop.TickEventHandler handler)
     {
         mT.AddTickHandler(handler);
     }
 
-    public void SetOffset(TickLoop.TickEventHandler handler)
+    public void RemoveTickHandler(TickLoop.TickEventHandler handler)
     {
         mT.RemoveTickHandler(handler);
     }

@@ -4,7 +4,7 @@ using Timer;
 
 public sealed class StopwatchTimerControl : ComponentBase
 {
-    public delegate void ElapsedHandler(object sender, ElapsedEventArgs3 e);
+    public delegate void ElapsedHandler(object sender, StopwatchTimerEventArgs e);
 
     private Stopwatch sw;
 
@@ -19,7 +19,7 @@ public sealed class StopwatchTimerControl : ComponentBase
         mt = new WaitRegistration();
         mt.SetPeriod(Config.NbIntervalTimer);
         mt.SetDueTime(1);
-        mt.AddCompletedHandler(CallCallback);
+        mt.AddTickHandler(CallCallback);
     }
 
     /// <summary>
@@ -64,7 +64,7 @@ public sealed class StopwatchTimerControl : ComponentBase
         var cb = Callback;
         if (cb != null)
         {
-            var args = new ElapsedEventArgs3();
+            var args = new StopwatchTimerEventArgs();
             args.SetElapsed(sw.Elapsed);
             cb(null, args);
         }
@@ -114,7 +114,7 @@ public sealed class StopwatchTimerControl : ComponentBase
     public override void Dispose()
     {
         mt.Unregister();
-        mt.RemoveCompletedHandler(CallCallback);
+        mt.RemoveTickHandler(CallCallback);
         mt.Dispose();
         sw.Reset();
     }

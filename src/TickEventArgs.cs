@@ -6,9 +6,9 @@ public sealed class TickEventArgs : System.EventArgs
     /// The value is fixed at construction, because the setter is private.
     /// </summary>
     private long _Elapsed;
-    public TickEventArgs(long NumberElapsed)
+    public TickEventArgs(long elapsed)
     {
-        SetTicks(NumberElapsed);
+        SetTicks(elapsed);
     }
     public long GetTicks()
     {

@@ -18,12 +18,12 @@ public sealed class TickLoop
     private long firstTick;
     private bool skipLateTicks;
 
-    public void SetElapsedTicks(long microseconds)
+    public void SetInterval(long microseconds)
     {
         this.interval = microseconds;
     }
 
-    public void SetTargetInterval(long microseconds)
+    public void SetFirstTick(long microseconds)
     {
         this.firstTick = microseconds;
     }

@@ -117,7 +117,7 @@ public sealed partial class WaitRegistration : IDisposable
         this.handle = 0U;
     }
 
-    public void AddCompletedHandler(EventHandler onTimerTickItem)
+    public void AddTickHandler(EventHandler onTimerTickItem)
     {
         EventHandler ExchangeValue = this.onTimerTick;
         EventHandler ComparandValue;
@@ -131,7 +131,7 @@ public sealed partial class WaitRegistration : IDisposable
         while (ExchangeValue != ComparandValue);
     }
 
-    public void RemoveCompletedHandler(EventHandler onTimerTickItem)
+    public void RemoveTickHandler(EventHandler onTimerTickItem)
     {
         EventHandler ExchangeValue = this.onTimerTick;
         EventHandler ComparandValue;

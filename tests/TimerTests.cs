@@ -34,7 +34,7 @@ public class TimerTests
         else
         {
             var micro = new MicroTimerControl();
-            micro.SetInterval((s, e) => Interlocked.Increment(ref ticks));
+            micro.AddTickHandler((s, e) => Interlocked.Increment(ref ticks));
             timer = micro;
             elapsedMs = () => micro.GetTicks() / 1000.0;
         }
@@ -79,7 +79,7 @@ public class TimerTests
         int ticks = 0;
         using (WaitRegistration registration = new WaitRegistration())
         {
-            registration.AddCompletedHandler((s, e) => Interlocked.Increment(ref ticks));
+            registration.AddTickHandler((s, e) => Interlocked.Increment(ref ticks));
             registration.Register();
             registration.Register();
             registration.Unregister();

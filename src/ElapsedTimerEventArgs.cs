@@ -3,28 +3,28 @@ using System;
 /// <summary>
 /// Custom Event (Event Argument) class carrying an elapsed time
 /// </summary>
-public sealed class ElapsedEventArgs2 : EventArgs
+public sealed class ElapsedTimerEventArgs : EventArgs
 {
     /// <summary>
     /// Stays TimeSpan.Zero until SetElapsed is called.
     /// </summary>
-    TimeSpan pcT1;
+    TimeSpan pcElapsed;
 
-    public ElapsedEventArgs2()
+    public ElapsedTimerEventArgs()
     {
     }
 
-    #region Pubic Methods
+    #region Public Methods
 
     public TimeSpan GetElapsed()
     {
-        return pcT1;
+        return pcElapsed;
     }
 
     public void SetElapsed(TimeSpan aoValue)
     {
-        this.pcT1 = aoValue;
+        this.pcElapsed = aoValue;
     }
 
-    #endregion Pubic Methods
+    #endregion Public Methods
 }

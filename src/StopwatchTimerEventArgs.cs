@@ -3,7 +3,7 @@ using System;
 /// <summary>
 /// Carries the stopwatch elapsed time to ElapsedHandler subscribers.
 /// </summary>
-public sealed class ElapsedEventArgs3 : EventArgs
+public sealed class StopwatchTimerEventArgs : EventArgs
 {
     private TimeSpan elapsed;
 
