@@ -10,8 +10,8 @@ public sealed class AutoCompleteBox : Panel
 {
     #region Fields
 
-    TextBox txtDeviceData;
-    EventHandler mcEH;
+    TextBox txtInput;
+    EventHandler mcTextChangedHandler;
 
     #endregion Fields
 
@@ -24,7 +24,7 @@ public sealed class AutoCompleteBox : Panel
 
         // The inner text box fills the panel, so padding set on the panel shows as an inner margin
         // around the text.
-        txtDeviceData = new TextBox
+        txtInput = new TextBox
         {
             BorderStyle = BorderStyle.None,
             AutoCompleteMode = AutoCompleteMode.Suggest,
@@ -38,7 +38,7 @@ public sealed class AutoCompleteBox : Panel
         };
 
         this.BackColor = UiHelpers.LightGrayColor;
-        this.Controls.Add(txtDeviceData);
+        this.Controls.Add(txtInput);
 
         // Update text\ set focus
         this.MouseClick += new MouseEventHandler(TextBox_Click);
@@ -46,16 +46,16 @@ public sealed class AutoCompleteBox : Panel
 
     #endregion Constructor
 
-    #region Section mcEH
+    #region Event Handlers
 
-    private void TextBox_Click (object ErrorProvider, MouseEventArgs e)
+    private void TextBox_Click (object sender, MouseEventArgs e)
     {
-        if (txtDeviceData != null)
+        if (txtInput != null)
         {
-            txtDeviceData.Focus();
+            txtInput.Focus();
             // Puts the caret at the end of the text without selecting anything.
-            txtDeviceData.SelectionStart = txtDeviceData.Text.Length;
-            txtDeviceData.SelectionLength = 0;
+            txtInput.SelectionStart = txtInput.Text.Length;
+            txtInput.SelectionLength = 0;
         }
     }
 
@@ -67,12 +67,12 @@ public sealed class AutoCompleteBox : Panel
     [Description("The actual text value entered by the user.")]
     public override string Text
     {
-        // Forwards to the inner box. The base constructor can read Text before txtDeviceData is
+        // Forwards to the inner box. The base constructor can read Text before txtInput is
         // assigned, so the getter returns an empty string while it is still null.
-        get { return this.txtDeviceData?.Text ?? string.Empty; }
+        get { return this.txtInput?.Text ?? string.Empty; }
         set
         {
-            if (this.txtDeviceData != null) { this.txtDeviceData.Text = value; }
+            if (this.txtInput != null) { this.txtInput.Text = value; }
         }
     }
 
@@ -82,12 +82,12 @@ public sealed class AutoCompleteBox : Panel
 
     public Font GetTextFont ()
     {
-        return this.txtDeviceData?.Font;
+        return this.txtInput?.Font;
     }
 
     public void SetTextFont (Font aoValue)
     {
-        if (this.txtDeviceData != null) { this.txtDeviceData.Font = aoValue; }
+        if (this.txtInput != null) { this.txtInput.Font = aoValue; }
     }
 
     public Padding GetPadding ()
@@ -103,14 +103,14 @@ public sealed class AutoCompleteBox : Panel
 
     public bool IsReadOnly()
     {
-        return txtDeviceData.ReadOnly;
+        return txtInput.ReadOnly;
     }
 
     public void SetReadOnly (bool abValue)
     {
-        this.txtDeviceData.ReadOnly = abValue;
+        this.txtInput.ReadOnly = abValue;
         // Turning read-only off does not restore the previous text colour.
-        if (this.txtDeviceData.ReadOnly == true) { this.txtDeviceData.ForeColor = Color.FromArgb(80, 80, 80); }
+        if (this.txtInput.ReadOnly == true) { this.txtInput.ForeColor = Color.FromArgb(80, 80, 80); }
     }
 
     /// <summary>
@@ -119,19 +119,19 @@ public sealed class AutoCompleteBox : Panel
     /// </summary>
     public void AddTextChangedListener (EventHandler aoValue)
     {
-        this.mcEH = aoValue;
-        this.txtDeviceData.TextChanged += aoValue;
+        this.mcTextChangedHandler = aoValue;
+        this.txtInput.TextChanged += aoValue;
     }
 
     public void RemoveTextChangedListener (EventHandler aoValue)
     {
-        this.txtDeviceData.TextChanged -= aoValue;
-        this.mcEH = null;
+        this.txtInput.TextChanged -= aoValue;
+        this.mcTextChangedHandler = null;
     }
 
     public void FocusTextBox()
     {
-        this.txtDeviceData.Focus();
+        this.txtInput.Focus();
     }
 
     protected override void Dispose (bool disposing)
@@ -142,10 +142,10 @@ public sealed class AutoCompleteBox : Panel
             // control.
             this.MouseClick -= TextBox_Click;
 
-            if (this.txtDeviceData != null)
+            if (this.txtInput != null)
             {
-                if (this.mcEH != null) { this.txtDeviceData.TextChanged -= this.mcEH; this.mcEH = null; }
-                this.txtDeviceData.Dispose();
+                if (this.mcTextChangedHandler != null) { this.txtInput.TextChanged -= this.mcTextChangedHandler; this.mcTextChangedHandler = null; }
+                this.txtInput.Dispose();
             }
         }
 

@@ -22,7 +22,7 @@ public sealed class MainForm : Form
     private HighlightSplitContainer SplitView;
     private Label TimeLabel;
     private Label RoundTimeLabel;
-    private OwnerDrawListBox2 RoundList;
+    private RoundListBox RoundList;
     private NotifyIcon TrayIcon;
     private Button StartButton;
     private Button RoundButton;
@@ -480,7 +480,7 @@ public sealed class MainForm : Form
         this.SplitView = new HighlightSplitContainer();
         this.TimeLabel = new Label();
         this.RoundTimeLabel = new Label();
-        this.RoundList = new OwnerDrawListBox2();
+        this.RoundList = new RoundListBox();
         this.TrayIcon = new NotifyIcon(this.components);
         this.StartButton = CreateButton("StartButton", "Start", ScaleImage(Resources.GetStartbtnAlt().ToBitmap(), 24), 0);
         this.RoundButton = CreateButton("RoundButton", "Round", ScaleImage(Resources.GetBankBtn().ToBitmap(), 24), 0);

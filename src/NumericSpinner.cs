@@ -34,12 +34,12 @@ public sealed class NumericSpinner : Panel
         _textBox.TextChanged += _textBox_TextChanged;
         _textBox.KeyDown += _textBox_KeyDown;
         Controls.Add(_textBox);
-        this.MouseClick += StopwatchUpDownControl_MouseClick;
-        this.MouseDown += StopwatchUpDownControl_MouseDown;
-        this.MouseUp += StopwatchUpDownControl_MouseUp;
-        this.MouseMove += StopwatchUpDownControl_MouseMove;
-        this.MouseLeave += StopwatchUpDownControl_MouseLeave;
-        this.Leave += StopwatchUpDownControl_Leave;
+        this.MouseClick += NumericSpinner_MouseClick;
+        this.MouseDown += NumericSpinner_MouseDown;
+        this.MouseUp += NumericSpinner_MouseUp;
+        this.MouseMove += NumericSpinner_MouseMove;
+        this.MouseLeave += NumericSpinner_MouseLeave;
+        this.Leave += NumericSpinner_Leave;
         _timer = new System.Windows.Forms.Timer() { Interval = 250 };
         _timer.Tick += Timer_Tick;
 
@@ -90,9 +90,9 @@ public sealed class NumericSpinner : Panel
         }
     }
 
-    private void StopwatchUpDownControl_MouseClick(object sender, MouseEventArgs e) => _textBox.Focus();
+    private void NumericSpinner_MouseClick(object sender, MouseEventArgs e) => _textBox.Focus();
 
-    private void StopwatchUpDownControl_MouseDown(object sender, MouseEventArgs e)
+    private void NumericSpinner_MouseDown(object sender, MouseEventArgs e)
     {
         if (_drawingRect.Contains(e.Location) == true)
         {
@@ -108,20 +108,20 @@ public sealed class NumericSpinner : Panel
             }
 
             _mouseIsPressed = true;
-            UpdateNumericUpDownValueFromT();
+            UpdateValueFromArrows();
             _timer.Start();
             Invalidate();
         }
     }
 
-    private void StopwatchUpDownControl_MouseUp(object sender, MouseEventArgs e)
+    private void NumericSpinner_MouseUp(object sender, MouseEventArgs e)
     {
         _topMouseIsPressed = _bottomMouseIsPressed = _mouseIsPressed = false;
         _timer.Stop();
         Invalidate();
     }
 
-    private void StopwatchUpDownControl_MouseMove(object sender, MouseEventArgs e)
+    private void NumericSpinner_MouseMove(object sender, MouseEventArgs e)
     {
         if (_mouseIsPressed == false)
         {
@@ -158,7 +158,7 @@ public sealed class NumericSpinner : Panel
 
     }
 
-    private void StopwatchUpDownControl_MouseLeave(object sender, EventArgs e)
+    private void NumericSpinner_MouseLeave(object sender, EventArgs e)
     {
         if ((_topIsHovered == true) || (_bottomIsHovered == true))
         {
@@ -167,18 +167,18 @@ public sealed class NumericSpinner : Panel
         }
     }
 
-    private void StopwatchUpDownControl_Leave(object sender, EventArgs e) => _mouseIsPressed = false;
+    private void NumericSpinner_Leave(object sender, EventArgs e) => _mouseIsPressed = false;
 
     private void Timer_Tick(object sender, EventArgs e)
     {
         if (_mouseIsPressed == true)
         {
             // Forget watching for mouse events. Just update the value.
-            UpdateNumericUpDownValueFromT();
+            UpdateValueFromArrows();
         }
     }
 
-    private void UpdateNumericUpDownValueFromT()
+    private void UpdateValueFromArrows()
     {
         if (_topMouseIsPressed == true)
         {
@@ -427,12 +427,12 @@ public sealed class NumericSpinner : Panel
             _textBox.KeyDown -= _textBox_KeyDown;
 
             // Unsubscribe custom mouse and leave event handlers
-            this.MouseClick -= StopwatchUpDownControl_MouseClick;
-            this.MouseDown -= StopwatchUpDownControl_MouseDown;
-            this.MouseUp -= StopwatchUpDownControl_MouseUp;
-            this.MouseMove -= StopwatchUpDownControl_MouseMove;
-            this.MouseLeave -= StopwatchUpDownControl_MouseLeave;
-            this.Leave -= StopwatchUpDownControl_Leave;
+            this.MouseClick -= NumericSpinner_MouseClick;
+            this.MouseDown -= NumericSpinner_MouseDown;
+            this.MouseUp -= NumericSpinner_MouseUp;
+            this.MouseMove -= NumericSpinner_MouseMove;
+            this.MouseLeave -= NumericSpinner_MouseLeave;
+            this.Leave -= NumericSpinner_Leave;
 
             // Remove controls from the Controls collection
             if (_textBox != null)

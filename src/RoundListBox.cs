@@ -3,13 +3,13 @@ using System.Drawing;
 using System.Drawing.Text;
 using System.Windows.Forms;
 
-public sealed partial class OwnerDrawListBox2 : ListBox
+public sealed partial class RoundListBox : ListBox
 {
     /// <summary>
     /// Owner-draws every row so the selected row, unselected rows and disabled text get their own
     /// colors and the row text comes from the timing entries.
     /// </summary>
-    public OwnerDrawListBox2()
+    public RoundListBox()
     {
         // The control background and the unselected row fill share this color, so rows blend into
         // the empty area below them.
@@ -65,7 +65,7 @@ public sealed partial class OwnerDrawListBox2 : ListBox
 
             // Copies the finished row to the screen in one step, so the fill and the text never
             // appear separately and the row does not flicker.
-            OwnerDrawListBox2.GdiInterop.BitBlt(e.Graphics, e.Bounds, graphics, new Point(0, 0));
+            RoundListBox.GdiInterop.BitBlt(e.Graphics, e.Bounds, graphics, new Point(0, 0));
         }
     }
 
