@@ -14,17 +14,17 @@ internal static class AssemblyResolver
     /// <summary>
     /// Guards pcNotFoundCache, because resolve events can fire on several threads.
     /// </summary>
-    private static object pcCollapseLock;
+    private static object pcNotFoundLock;
     private static Dictionary<string, bool> pcNotFoundCache;
     private static Dictionary<string, string> pcResourceMap;
-    private static Dictionary<string, string> mcString2;
+    private static Dictionary<string, string> pcSymbolMap;
     private static int miRegistered;
 
     static AssemblyResolver() {
-        pcCollapseLock = new object();
+        pcNotFoundLock = new object();
         pcNotFoundCache = new Dictionary<string, bool>();
         pcResourceMap = new Dictionary<string, string>();
-        mcString2 = new Dictionary<string, string>();
+        pcSymbolMap = new Dictionary<string, string>();
 
         // Keys are lower-case, culture-prefixed assembly names as built by GetResourceKey; values
         // are manifest resource names.
@@ -32,7 +32,7 @@ internal static class AssemblyResolver
         pcResourceMap.Add("embedded.key02", "embedded.resource02");
         // The optional second map supplies a symbol blob that is loaded together with the assembly
         // of the same key.
-        mcString2.Add("embedded.key02", "embedded.symbols02");
+        pcSymbolMap.Add("embedded.key02", "embedded.symbols02");
         pcResourceMap.Add("embedded.key03", "embedded.resource03");
         pcResourceMap.Add("embedded.key04", "embedded.resource04");
         pcResourceMap.Add("embedded.key05", "embedded.resource05");
@@ -57,7 +57,7 @@ internal static class AssemblyResolver
         return aoValue.Name;
     }
 
-    private static System.Reflection.Assembly GetLoadedAssembly (System.Reflection.AssemblyName aoText)
+    private static System.Reflection.Assembly GetLoadedAssembly (System.Reflection.AssemblyName aoName)
     {
         var siAppDomain = AppDomain.CurrentDomain;
         var saAssemblies = siAppDomain.GetAssemblies();
@@ -66,8 +66,8 @@ internal static class AssemblyResolver
             var saName = laAssembly.GetName();
             // Matches by simple name and culture only; the version and public key are ignored, so
             // any loaded assembly with that name satisfies the request.
-            if (string.Equals(saName.Name, aoText.Name, StringComparison.InvariantCultureIgnoreCase) &&
-                string.Equals(GetCultureName(saName.CultureInfo), GetCultureName(aoText.CultureInfo), StringComparison.InvariantCultureIgnoreCase))
+            if (string.Equals(saName.Name, aoName.Name, StringComparison.InvariantCultureIgnoreCase) &&
+                string.Equals(GetCultureName(saName.CultureInfo), GetCultureName(aoName.CultureInfo), StringComparison.InvariantCultureIgnoreCase))
             {
                 return laAssembly;
             }
@@ -117,10 +117,10 @@ internal static class AssemblyResolver
         return coAsm.GetManifestResourceStream(aoResource);
     }
 
-    private static System.IO.Stream GetResourceStreamValue(Dictionary<string, string> aoResourceMap, string aoValueType)
+    private static System.IO.Stream GetResourceStreamValue(Dictionary<string, string> aoResourceMap, string aoKey)
     {
         string lcValue;
-        if (aoResourceMap.TryGetValue(aoValueType, out lcValue))
+        if (aoResourceMap.TryGetValue(aoKey, out lcValue))
         {
             return OpenStream(lcValue);
         }
@@ -178,40 +178,40 @@ internal static class AssemblyResolver
 
     public static System.Reflection.Assembly OnAssemblyResolve(object sender, ResolveEventArgs args)
     {
-        string cn_Title_Bar = args.Name;
+        string lsName = args.Name;
 
-        var laName = new System.Reflection.AssemblyName(cn_Title_Bar);
+        var laName = new System.Reflection.AssemblyName(lsName);
 
         // A name that failed once is answered with null straight away, without repeating the
         // search.
-        lock (pcCollapseLock)
+        lock (pcNotFoundLock)
         {
-            if (pcNotFoundCache.ContainsKey(cn_Title_Bar))
+            if (pcNotFoundCache.ContainsKey(lsName))
             {
                 return null;
             }
         }
 
-        var la_Title_Bar = GetLoadedAssembly(laName);
-        if (la_Title_Bar != null)
+        var laAssembly = GetLoadedAssembly(laName);
+        if (laAssembly != null)
         {
-            return la_Title_Bar;
+            return laAssembly;
         }
-        la_Title_Bar = AttemptLoad(pcResourceMap, mcString2, laName);
-        if (la_Title_Bar == null)
+        laAssembly = AttemptLoad(pcResourceMap, pcSymbolMap, laName);
+        if (laAssembly == null)
         {
-            lock (pcCollapseLock)
+            lock (pcNotFoundLock)
             {
-                pcNotFoundCache[cn_Title_Bar] = true;
+                pcNotFoundCache[lsName] = true;
             }
             // Only retargetable references get one more attempt through the regular loader; this
             // can throw when the assembly is not found.
             if ((laName.Flags & System.Reflection.AssemblyNameFlags.Retargetable) != 0)
             {
-                la_Title_Bar = System.Reflection.Assembly.Load(laName);
+                laAssembly = System.Reflection.Assembly.Load(laName);
             }
         }
-        return la_Title_Bar;
+        return laAssembly;
     }
 
     public static void RegisterResolver(bool abValue)
