@@ -59,9 +59,7 @@ internal static class AssemblyResolver
 
     private static System.Reflection.Assembly GetLoadedAssembly (System.Reflection.AssemblyName aoName)
     {
-        var siAppDomain = AppDomain.CurrentDomain;
-        var saAssemblies = siAppDomain.GetAssemblies();
-        foreach (var laAssembly in saAssemblies)
+        foreach (var laAssembly in AppDomain.CurrentDomain.GetAssemblies())
         {
             var saName = laAssembly.GetName();
             // Matches by simple name and culture only; the version and public key are ignored, so
@@ -224,8 +222,7 @@ internal static class AssemblyResolver
         }
         if (abValue)
         {
-            var la_AppDomain = AppDomain.CurrentDomain;
-            la_AppDomain.AssemblyResolve += AssemblyResolver.OnAssemblyResolve;
+            AppDomain.CurrentDomain.AssemblyResolve += AssemblyResolver.OnAssemblyResolve;
         }
     }
 }

@@ -20,13 +20,13 @@ public sealed class HighlightSplitContainer : SplitContainer
     private void HighlightSplitContainer_SplitterMoving(object sender, EventArgs e)
     {
         _splitterMoving = true;
-        Invalidate(new Rectangle(SplitterRectangle.Location, SplitterRectangle.Size));
+        Invalidate(SplitterRectangle);
     }
 
     private void HighlightSplitContainer_SplitterMoved(object sender, EventArgs e)
     {
         _splitterMoving = false;
-        Invalidate(new Rectangle(SplitterRectangle.Location, SplitterRectangle.Size));
+        Invalidate(SplitterRectangle);
     }
 
     protected override void OnPaint(PaintEventArgs e)

@@ -19,45 +19,42 @@ public static class UpdateChecker
 	public static async Task<VersionInfo> FetchLatestVersionAsync(string _value)
 	{
 		try {
-			// This outer client is never used to send; the request goes through the inner one.
-			using (var client = new HttpClient()) {
-				List<KeyValuePair<string, string>> requestContent =
-					new List<KeyValuePair<string, string>>();
+			List<KeyValuePair<string, string>> requestContent =
+				new List<KeyValuePair<string, string>>();
 
-				requestContent.Add(new KeyValuePair<string, string>("value", _value));
+			requestContent.Add(new KeyValuePair<string, string>("value", _value));
 
-				Version currentVersion = Assembly.GetExecutingAssembly().GetName().Version;
+			Version currentVersion = Assembly.GetExecutingAssembly().GetName().Version;
 
-				string _SingleVersionStr =
-					currentVersion.Major.ToString() + "." +
-					currentVersion.Minor.ToString() +
-					currentVersion.Build.ToString() +
-					currentVersion.Revision.ToString();
-				requestContent.Add(new KeyValuePair<string, string>( "version", _SingleVersionStr));
+			string _SingleVersionStr =
+				currentVersion.Major.ToString() + "." +
+				currentVersion.Minor.ToString() +
+				currentVersion.Build.ToString() +
+				currentVersion.Revision.ToString();
+			requestContent.Add(new KeyValuePair<string, string>( "version", _SingleVersionStr));
 
-				using (var hc = new HttpClient()) {
-					hc.DefaultRequestHeaders.Accept.Add(
-						new MediaTypeWithQualityHeaderValue("application/json"));
+			using (var hc = new HttpClient()) {
+				hc.DefaultRequestHeaders.Accept.Add(
+					new MediaTypeWithQualityHeaderValue("application/json"));
 
-					using (var request = new HttpRequestMessage(
-						HttpMethod.Post, Timer.Properties.Settings.Default.UpdateUrl) {
-						Content = new FormUrlEncodedContent(requestContent)
-						}) {
-						using (var response = await hc.SendAsync(request)) {
-							if (response.IsSuccessStatusCode) {
-								// Blocks on the body read even though the method is async.
-								var responseContent = response.Content.ReadAsStringAsync().Result;
+				using (var request = new HttpRequestMessage(
+					HttpMethod.Post, Timer.Properties.Settings.Default.UpdateUrl) {
+					Content = new FormUrlEncodedContent(requestContent)
+					}) {
+					using (var response = await hc.SendAsync(request)) {
+						if (response.IsSuccessStatusCode) {
+							// Blocks on the body read even though the method is async.
+							var responseContent = response.Content.ReadAsStringAsync().Result;
 
-								if (!string.IsNullOrEmpty(responseContent)) {
-									var posts = JsonConvert.DeserializeObject<List<VersionInfo>>(responseContent);
+							if (!string.IsNullOrEmpty(responseContent)) {
+								var posts = JsonConvert.DeserializeObject<List<VersionInfo>>(responseContent);
 
-									if (posts != null &&
-										posts.FirstOrDefault() != null) {
-										return posts.FirstOrDefault();
-									}
+								if (posts != null &&
+									posts.FirstOrDefault() != null) {
+									return posts.FirstOrDefault();
 								}
-								return null;
 							}
+							return null;
 						}
 					}
 				}

@@ -40,8 +40,7 @@ public static class SettingsPersistence
             // File.CreateText truncates any existing file before the new JSON is written.
             using (StreamWriter file = File.CreateText(SettingsPath))
             {
-                string rez = JsonConvert.SerializeObject(keyValuePairs, Formatting.Indented);
-                file.Write(rez);
+                file.Write(JsonConvert.SerializeObject(keyValuePairs, Formatting.Indented));
             }
         }
         catch (Exception e)

@@ -215,8 +215,7 @@ public sealed class SliderControl : System.Windows.Forms.Control
     {
         int liTrackWidth = Width - 14;
         float lsPercent = (float)Math.Max(0, Math.Min(X - 7, liTrackWidth)) / liTrackWidth;
-        int liNewValue = GetMinimum() + (int)(lsPercent * (GetMaximum() - GetMinimum()));
-        return liNewValue;
+        return GetMinimum() + (int)(lsPercent * (GetMaximum() - GetMinimum()));
     }
 
     #endregion

@@ -79,7 +79,7 @@ public sealed class StopwatchTimerControl : ComponentBase
     {
         // The round start is marked before the stopwatch starts, so it holds the elapsed time as it
         // was before this run.
-        MarkRoundStart((object)null);
+        MarkRoundStart(null);
         sw.Start();
         mt.Register();
         // An immediate callback lets subscribers see the current time without waiting for the

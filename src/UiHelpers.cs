@@ -23,11 +23,9 @@ public static partial class UiHelpers
     public static bool IsRectangleOnScreen(Rectangle bounds)
     {
 
-        var screens = Screen.AllScreens;
-        foreach (var screen in screens)
+        foreach (var screen in Screen.AllScreens)
         {
-            var formRectangle = new Rectangle(bounds.Left, bounds.Top, bounds.Width, bounds.Height);
-            if (screen.WorkingArea.Contains(formRectangle))
+            if (screen.WorkingArea.Contains(bounds))
             {
                 return true;
             }
