@@ -110,7 +110,7 @@ public sealed class AutoCompleteBox : Panel
     {
         this.txtInput.ReadOnly = abValue;
         // Turning read-only off does not restore the previous text colour.
-        if (this.txtInput.ReadOnly == true) { this.txtInput.ForeColor = Color.FromArgb(80, 80, 80); }
+        if (this.txtInput.ReadOnly == true) { this.txtInput.ForeColor = Theme.MutedText; }
     }
 
     /// <summary>

@@ -11,7 +11,7 @@ public sealed class ElapsedTimer : ComponentBase
     public ElapsedTimer()
     {
         // The round start is zero so readers see a value before the first start.
-        SetRoundStart(new TimeSpan(0, 0, 0));
+        SetRoundStart(TimeSpan.Zero);
         this._stopwatch = new System.Diagnostics.Stopwatch();
         this._timer = new WaitRegistration();
         // The period comes from configuration and the first tick waits 1000 ms.
@@ -86,7 +86,7 @@ public sealed class ElapsedTimer : ComponentBase
         this._stopwatch.Reset();
         this._timer.Unregister();
         SetRoundPending(false);
-        SetRoundStart(new TimeSpan(0, 0, 0));
+        SetRoundStart(TimeSpan.Zero);
     }
 
     public override void Dispose()

@@ -13,11 +13,11 @@ public sealed partial class RoundListBox : ListBox
     {
         // The control background and the unselected row fill share this color, so rows blend into
         // the empty area below them.
-        Color dark = Color.FromArgb(244, 244, 244);
+        Color dark = Theme.LightSurface;
         this.DrawMode = DrawMode.OwnerDrawFixed;
         this.BackColor = dark;
 
-        blueBrush = new SolidBrush(Color.FromArgb(34, 115, 203));
+        blueBrush = new SolidBrush(Theme.SelectionBackground);
         darkBrush = new SolidBrush(dark);
         grayBrush = new SolidBrush(Color.Gray);
         blackBrush = new SolidBrush(Color.Black);

@@ -108,7 +108,7 @@ public sealed class StopwatchTimerControl : ComponentBase
         sw.Reset();
         mt.Unregister();
         SetRoundPending(false);
-        SetRoundStart(TimeSpan.FromMilliseconds(0));
+        SetRoundStart(TimeSpan.Zero);
     }
 
     public override void Dispose()
