@@ -14,10 +14,10 @@ namespace Timer
         /// Fields marked with this are skipped by SettingsPersistence, so the JSON file and its
         /// field count never include them.
         /// </summary>
-        public class InivisibleSettingAttribute : Attribute { }
+        public class InvisibleSettingAttribute : Attribute { }
 
         /// <summary>
-        /// Every public static field of Config, apart from those marked InivisibleSetting, is saved
+        /// Every public static field of Config, apart from those marked InvisibleSetting, is saved
         /// to and loaded from the JSON file by name. Renaming, adding or removing one changes the
         /// field count, and then older files are no longer loaded.
         /// </summary>
@@ -61,13 +61,13 @@ namespace Timer
         /// <summary>
         /// Window layout is left out of the settings file because of the attribute below.
         /// </summary>
-        [InivisibleSetting]
+        [InvisibleSetting]
         public static bool UICFullscreen = false;
-        [InivisibleSetting]
+        [InvisibleSetting]
         public static Rectangle UICWindowLocAndSize = new Rectangle(0, 0, 600, 480);
-        [InivisibleSetting]
+        [InvisibleSetting]
         public static int UICSplitterPosition = 138;
-        [InivisibleSetting]
+        [InvisibleSetting]
         public static int UICWindowState = (int)FormWindowState.Normal;
 
         public static int NbPipeClientsAmount = 1;

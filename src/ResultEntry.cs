@@ -13,10 +13,10 @@ public sealed class ResultEntry
 
     #endregion fields
 
-    public ResultEntry(object aoTime, string asTimer)
+    public ResultEntry(object aoTime, string asLabel)
     {
         Value = aoTime;
-        Label = asTimer;
+        Label = asLabel;
     }
 
     #region methods

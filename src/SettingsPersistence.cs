@@ -24,11 +24,11 @@ public static class SettingsPersistence
     {
         try
         {
-            // Only public static fields without InivisibleSetting are collected; LoadSettings must
+            // Only public static fields without InvisibleSetting are collected; LoadSettings must
             // pick the same set, or the count check fails.
             FieldInfo[] fields = typeof(Config).GetFields(BindingFlags.Static
                 | BindingFlags.Public).Where(field => field.CustomAttributes.
-                Where(prop => prop.AttributeType == typeof(Config.InivisibleSettingAttribute))
+                Where(prop => prop.AttributeType == typeof(Config.InvisibleSettingAttribute))
                 .Count() == 0).ToArray();
 
             var keyValuePairs = new Dictionary<object, object>();
@@ -81,7 +81,7 @@ public static class SettingsPersistence
             FieldInfo[] fields = typeof(Config).GetFields(BindingFlags.Static | BindingFlags.Public);
             fields = fields.Where(field => field.CustomAttributes
                                          .Where(prop => prop.AttributeType == 
-                                         typeof(Config.InivisibleSettingAttribute))
+                                         typeof(Config.InvisibleSettingAttribute))
                                          .Count() == 0).ToArray();
 
             var deserializedObject = JsonConvert.DeserializeObject<Dictionary<object, object>>
