@@ -12,7 +12,7 @@ public sealed class FlatComboBox : System.Windows.Forms.ComboBox
 
 	private bool _mouseIsOver = false;
 	private bool _mouseIsDown = false;
-	private bool _mouseIsOpen = false;
+	private bool _justClosed = false;
 
 	public FlatComboBox()
 	{
@@ -28,48 +28,47 @@ public sealed class FlatComboBox : System.Windows.Forms.ComboBox
 		// through OnPaint.
 		this.DrawMode = DrawMode.OwnerDrawVariable;
 
-		this.MouseEnter += _OnMouseEnterOrMouseDown;
-		this.MouseDown += _OnMouseEnterOrMouseDown;
-		this.MouseLeave += _OnMouseLeaveOrMouseUp;
-		this.MouseUp += _OnMouseLeaveOrMouseUp;
+		this.MouseEnter += _OnMouseEnter;
+		this.MouseDown += _OnMouseDown;
+		this.MouseLeave += _OnMouseLeave;
+		this.MouseUp += _OnMouseUp;
 
 		this.DropDown += _OnDropDown;
 		this.DropDownClosed += _OnDropDownClosed;
-		// Mouse moves reuse the drop-down handler; the MouseEventArgs overload tracks the hovered
-		// row.
-		this.MouseMove += _OnDropDown;
+		// Mouse moves track the hovered row.
+		this.MouseMove += _OnMouseMove;
 
 		// Left out of tab order so keyboard focus does not land on it.
 		this.TabStop = false;
 	}
 
-	private void _OnMouseEnterOrMouseDown(object _Sender, EventArgs _Args)
+	private void _OnMouseEnter(object _Sender, EventArgs _Args)
 	{
 		// Each state change invalidates and then updates, repainting at once instead of on the
 		// next idle paint.
-		_mouseIsOpen = false;
+		_justClosed = false;
 		_mouseIsOver = true;
 		this.Invalidate();
 		this.Update();
 	}
-	private void _OnMouseLeaveOrMouseUp(object _Sender, EventArgs _Args)
+	private void _OnMouseLeave(object _Sender, EventArgs _Args)
 	{
-		_mouseIsOpen = false;
+		_justClosed = false;
 		_mouseIsOver = false;
 		this.Invalidate();
 		this.Update();
 	}
 
-	private void _OnMouseEnterOrMouseDown(object _Sender, MouseEventArgs _Args)
+	private void _OnMouseDown(object _Sender, MouseEventArgs _Args)
 	{
-		_mouseIsOpen = false;
+		_justClosed = false;
 		_mouseIsDown = true;
 		this.Invalidate();
 		this.Update();
 	}
-	private void _OnMouseLeaveOrMouseUp(object _Sender, MouseEventArgs _Args)
+	private void _OnMouseUp(object _Sender, MouseEventArgs _Args)
 	{
-		_mouseIsOpen = false;
+		_justClosed = false;
 		_mouseIsDown = false;
 		this.Invalidate();
 		this.Update();
@@ -77,15 +76,15 @@ public sealed class FlatComboBox : System.Windows.Forms.ComboBox
 
 	private void _OnDropDown(object _Sender, EventArgs _Args)
 	{
-		_mouseIsOpen = false;
+		_justClosed = false;
 		_mouseIsDown = true;
 		this.Invalidate();
 		this.Update();
 	}
 	private void _OnDropDownClosed(object _Sender, EventArgs _Args)
 	{
-		// The open flag makes OnPaint use the plain background just after the list closes.
-		_mouseIsOpen = true;
+		// OnPaint uses the plain background just after the list closes.
+		_justClosed = true;
 		_mouseIsDown = false;
 		if (_hoveredIndex != -1) {
 			_hoveredIndex = -1;
@@ -100,7 +99,7 @@ public sealed class FlatComboBox : System.Windows.Forms.ComboBox
 		this.Update();
 	}
 
-	private void _OnDropDown(object _Sender, MouseEventArgs _Args)
+	private void _OnMouseMove(object _Sender, MouseEventArgs _Args)
 	{
 		if (this.DroppedDown) {
 
@@ -187,7 +186,7 @@ public sealed class FlatComboBox : System.Windows.Forms.ComboBox
 			_mouseIsOver ? Theme.HoverBackground : this.BackColor;
 		// Text gets the left 3 px inset and stops 18 px from the right edge, where the arrow is
 		// drawn.
-		g.Clear(_mouseIsOpen ? this.BackColor : backColor);
+		g.Clear(_justClosed ? this.BackColor : backColor);
 
 		Rectangle rect = new Rectangle(
 			3, 0,
@@ -229,13 +228,13 @@ public sealed class FlatComboBox : System.Windows.Forms.ComboBox
 	protected override void Dispose(bool disposing)
 	{
 		if (disposing) {
-			this.MouseEnter -= _OnMouseEnterOrMouseDown;
-			this.MouseLeave -= _OnMouseLeaveOrMouseUp;
-			this.MouseDown -= _OnMouseEnterOrMouseDown;
-			this.MouseUp -= _OnMouseLeaveOrMouseUp;
+			this.MouseEnter -= _OnMouseEnter;
+			this.MouseLeave -= _OnMouseLeave;
+			this.MouseDown -= _OnMouseDown;
+			this.MouseUp -= _OnMouseUp;
 			this.DropDown -= _OnDropDown;
 			this.DropDownClosed -= _OnDropDownClosed;
-			this.MouseMove -= _OnDropDown;
+			this.MouseMove -= _OnMouseMove;
 		}
 		base.Dispose(disposing);
 	}

@@ -7,7 +7,7 @@ using System.Diagnostics;
 /// </summary>
 public sealed class PrecisionStopwatch : Stopwatch
 {
-	private readonly double _tickFrequency =
+	private readonly double _microsecondsPerTick =
 		1000000.0 / System.Diagnostics.Stopwatch.Frequency;
 
 	public PrecisionStopwatch() { }
@@ -15,6 +15,6 @@ public sealed class PrecisionStopwatch : Stopwatch
 	{
 		// Example: at 10,000,000 ticks per second each tick is 0.1 µs, so 25 ticks give 2.5, cast
 		// down to 2.
-		return (Int64)(ElapsedTicks * this._tickFrequency);
+		return (Int64)(ElapsedTicks * this._microsecondsPerTick);
 	}
 }
